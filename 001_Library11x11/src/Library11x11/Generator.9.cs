@@ -1,6 +1,4 @@
 using System;
-using GameEngine;
-using GameEngine.CodeGeneration;
 using System.Collections.Generic;
 namespace Library11x11
 {

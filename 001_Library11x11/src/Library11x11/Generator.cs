@@ -1,5 +1,4 @@
 using Library11x11.Properties;
-using Library11x11.Reflection;
 using System;
 using System.Collections.Generic;
 
