@@ -8,6 +8,543 @@ namespace Library11x11
     {
         private partial class TriggersMultsManager
         {
+            /// <summary>
+            /// Figures by name. A name that was never created gives null instead of throwing.
+            /// </summary>
+            internal class FiguresDictionary : Dictionary<string, Figure>
+            {
+                public new Figure this[string name]
+                {
+                    get
+                    {
+                        Figure figure;
+                        TryGetValue(name, out figure);
+                        return figure;
+                    }
+                    set { base[name] = value; }
+                }
+            }
+
+            internal enum SleepType
+            {
+                NONE,
+                FRAMES,
+                ALL_STOP,
+                BALL_STOP,
+                BALL_TOUCH,
+                BALL_SCRIPTED,
+                UNIT_STOP
+            }
+
+            // A wait for a condition gives up after this many frames.
+            private const int MAX_SLEEP_FRAMES = 150;
+            // A longer chain of triggers without a Sleep goes on in the next frame.
+            private const int MAX_TRIGGERS_PER_ITERATION = 16;
+            private static readonly MultFunctionParameters[] NO_PARAMETERS = new MultFunctionParameters[0];
+
+            private TimeGenerator _generator;
+            private FiguresDictionary _figures = new FiguresDictionary();
+            private Dictionary<string, FootballerOnField> _userRoles = new Dictionary<string, FootballerOnField>();
+            // Players the scene has taken out of the Others groups, and players NextOther has handed out.
+            private HashSet<FootballerOnField> _takenFootballers = new HashSet<FootballerOnField>();
+            private HashSet<FootballerOnField> _handedOutFootballers = new HashSet<FootballerOnField>();
+
+            // The running trigger and its position; Trigger and Mult objects are shared, so all
+            // execution state lives here.
+            private Trigger _currentTrigger = null;
+            private bool _isTriggerRunning = false;
+            private bool _currentTriggerBegun = false;
+            private int _lineIndex = 0;
+            private int _runningPriority = 0;
+
+            private SleepType _sleep = SleepType.NONE;
+            private int _sleepFrames = 0;
+            private int _sleptFrames = 0;
+            private Unit _sleepUnit = null;
+            private Frame _sleepStartFrame = null;
+
+            internal TriggersMultsManager(TimeGenerator generator)
+            {
+                // The generator's Random is set only after this, so it is read on every use.
+                _generator = generator;
+            }
+
+            internal TimeGenerator Generator { get { return _generator; } }
+            internal CurrentStateOnField CurrentState { get { return _generator.CurrentState; } }
+            internal Random Random { get { return _generator.Random; } }
+            internal FiguresDictionary Figures { get { return _figures; } }
+            internal Dictionary<string, FootballerOnField> UserRoles { get { return _userRoles; } }
+            internal Trigger CurrentTrigger { get { return _currentTrigger; } }
+            internal bool IsTriggerRunning { get { return _isTriggerRunning; } }
+
+            /// <summary>
+            /// Arms a trigger and begins a new scene: roles, figures and the Others records are
+            /// cleared. Nothing runs before the next iterate, because the first start of a period
+            /// comes before its first frame.
+            /// </summary>
+            internal void startTrigger(Trigger trigger)
+            {
+                _currentTrigger = trigger;
+                _isTriggerRunning = true;
+                _currentTriggerBegun = false;
+                _lineIndex = 0;
+                _runningPriority = trigger.Priority;
+                clearSleep();
+
+                _userRoles.Clear();
+                _figures.Clear();
+                _takenFootballers.Clear();
+                _handedOutFootballers.Clear();
+            }
+
+            /// <summary>
+            /// Starts a trigger from inside a frame and runs its first lines at once. A running
+            /// scene of higher priority refuses the start.
+            /// </summary>
+            internal void startTriggerAndIterate(Trigger trigger)
+            {
+                if (_isTriggerRunning && trigger.Priority < _runningPriority)
+                {
+                    return;
+                }
+                startTrigger(trigger);
+                iterate();
+            }
+
+            /// <summary>
+            /// Abandons the running trigger without choosing a successor; units keep their states.
+            /// </summary>
+            internal void stopTrigger()
+            {
+                _isTriggerRunning = false;
+                _currentTrigger = null;
+                _currentTriggerBegun = false;
+                _lineIndex = 0;
+                clearSleep();
+            }
+
+            /// <summary>
+            /// Runs once per frame: the current mult's lines run in order until a Sleep line or
+            /// the end. At the end a child, else NextTrigger, starts in the same call; with neither
+            /// the scene ends.
+            /// </summary>
+            internal void iterate()
+            {
+                if (!_isTriggerRunning)
+                {
+                    return;
+                }
+                if (_sleep != SleepType.NONE)
+                {
+                    // A sleep never ends in the frame that began it, even when iterate is called
+                    // twice in that frame.
+                    if (_generator.CurrentFrame == _sleepStartFrame || !isSleepOver())
+                    {
+                        return;
+                    }
+                    clearSleep();
+                }
+
+                for (int started = 0; started < MAX_TRIGGERS_PER_ITERATION; started++)
+                {
+                    Trigger trigger = _currentTrigger;
+                    if (!_currentTriggerBegun)
+                    {
+                        _currentTriggerBegun = true;
+                        _generator.EventSystem.handleTriggerEvent(trigger.Name);
+                    }
+
+                    if (trigger.Mult != null)
+                    {
+                        List<DelegateParameters> lines = trigger.Mult.functions;
+                        while (_lineIndex < lines.Count)
+                        {
+                            DelegateParameters line = lines[_lineIndex++];
+                            line.func(this, line.parameters ?? NO_PARAMETERS);
+                            if (_currentTrigger != trigger || _sleep != SleepType.NONE)
+                            {
+                                return;
+                            }
+                        }
+                    }
+
+                    Trigger next = null;
+                    int nextPriority = _runningPriority;
+                    if (trigger.ChildTriggers.Count > 0)
+                    {
+                        next = chooseChildTrigger(trigger);
+                        if (next != null)
+                        {
+                            nextPriority = Math.Max(_runningPriority, next.Priority);
+                        }
+                    }
+                    else if (trigger.NextTrigger != "")
+                    {
+                        // Only root triggers are in this dictionary.
+                        next = Configuration.Triggers[trigger.NextTrigger];
+                        nextPriority = next.Priority;
+                    }
+
+                    if (next == null)
+                    {
+                        stopTrigger();
+                        returnUnitsToLogic();
+                        return;
+                    }
+                    // The successor continues the scene: roles and figures are kept.
+                    _currentTrigger = next;
+                    _currentTriggerBegun = false;
+                    _lineIndex = 0;
+                    _runningPriority = nextPriority;
+                }
+            }
+
+            /// <summary>
+            /// Children are examined in document order, each one's conditions before its weight.
+            /// One is drawn by weight; null when none qualifies.
+            /// </summary>
+            private Trigger chooseChildTrigger(Trigger parent)
+            {
+                List<Trigger> candidates = new List<Trigger>();
+                List<double> weights = new List<double>();
+                double totalWeight = 0;
+                foreach (Trigger child in parent.ChildTriggers)
+                {
+                    // A child node without a name is parsed as null.
+                    if (child == null || !child.Conditions.check(_generator))
+                    {
+                        continue;
+                    }
+                    double weight = RpnParser.toDouble(child.Weight.calculate(_generator));
+                    if (weight > 0)
+                    {
+                        candidates.Add(child);
+                        weights.Add(weight);
+                        totalWeight += weight;
+                    }
+                }
+                if (candidates.Count == 0)
+                {
+                    return null;
+                }
+                double draw = Random.NextFloat() * totalWeight;
+                for (int i = 0; i < candidates.Count; i++)
+                {
+                    draw -= weights[i];
+                    if (draw < 0)
+                    {
+                        return candidates[i];
+                    }
+                }
+                return candidates[candidates.Count - 1];
+            }
+
+            /// <summary>
+            /// At the end of a scene nobody stays scripted. A unit left in a scripted state gets its
+            /// game logic back, and so does a footballer whose with-ball state no longer matches
+            /// whether he owns the ball (a script pass leaves the passer in WithBallState).
+            /// </summary>
+            private void returnUnitsToLogic()
+            {
+                CurrentStateOnField state = CurrentState;
+                foreach (Unit unit in getAllUnits())
+                {
+                    unit.isScripted = false;
+                    FootballerOnField footballer = unit as FootballerOnField;
+                    if (footballer == null)
+                    {
+                        if (!(unit.State is RefereeState))
+                        {
+                            unit.setState(new RefereeState(_generator, unit));
+                        }
+                    }
+                    else if (footballer.State is ScriptedState || footballer.State is FollowState
+                        || (footballer.State is WithBallState) != (state.ball.ownerUnit == footballer))
+                    {
+                        if (footballer.team == state.teamAttack)
+                        {
+                            footballer.setAttaсkingState();
+                        }
+                        else
+                        {
+                            footballer.setDefendingState();
+                        }
+                    }
+                }
+            }
+
+            // Footballers of both teams, then the referee.
+            private List<Unit> getAllUnits()
+            {
+                List<Unit> units = new List<Unit>();
+                units.AddRange(CurrentState.teamHome.footballersOnField);
+                units.AddRange(CurrentState.teamGuest.footballersOnField);
+                units.Add(CurrentState.referee);
+                return units;
+            }
+
+            internal void sleep(SleepType type, int frames = 1, Unit unit = null)
+            {
+                _sleep = type;
+                _sleepFrames = Math.Max(frames, 1);
+                _sleptFrames = 0;
+                _sleepUnit = unit;
+                _sleepStartFrame = _generator.CurrentFrame;
+            }
+
+            private void clearSleep()
+            {
+                _sleep = SleepType.NONE;
+                _sleepUnit = null;
+                _sleepStartFrame = null;
+            }
+
+            // Called once per frame while sleeping.
+            private bool isSleepOver()
+            {
+                _sleptFrames++;
+                Ball ball = CurrentState.ball;
+                bool over;
+                switch (_sleep)
+                {
+                    case SleepType.FRAMES:
+                        return _sleptFrames >= _sleepFrames;
+                    case SleepType.ALL_STOP:
+                        over = true;
+                        foreach (Unit unit in getAllUnits())
+                        {
+                            // Fidgeting units pick a new point whenever they stand, so they are
+                            // not waited for.
+                            if ((unit.isScripted || unit.State is ScriptedState) && !(unit.State is FidgetyState) && !unit.isStands())
+                            {
+                                over = false;
+                            }
+                        }
+                        break;
+                    case SleepType.BALL_STOP:
+                        over = ball.ownerUnit != null || (!ball.IsScripted && ball.isZeroSpeed());
+                        break;
+                    case SleepType.BALL_TOUCH:
+                        over = isBallTouched();
+                        break;
+                    case SleepType.BALL_SCRIPTED:
+                        over = !ball.IsScripted;
+                        break;
+                    default:
+                        over = _sleepUnit == null || _sleepUnit.isStands();
+                        break;
+                }
+                return over || _sleptFrames >= MAX_SLEEP_FRAMES;
+            }
+
+            // The ball is owned, or a footballer is within the 0.6 control radius of it while it
+            // is no higher than a footballer.
+            private bool isBallTouched()
+            {
+                Ball ball = CurrentState.ball;
+                if (ball.ownerUnit != null)
+                {
+                    return true;
+                }
+                if (ball.PhysicCoords.Z > Configuration.FOOTBALLER_HEIGHT)
+                {
+                    return false;
+                }
+                foreach (Unit unit in getAllUnits())
+                {
+                    if (unit is FootballerOnField && Geometry.calcDistanceToCompare(unit.coords, ball.PhysicCoords.Coords2d) <= 0.36f)
+                    {
+                        return true;
+                    }
+                }
+                return false;
+            }
+
+            /// <summary>
+            /// A user role first, then the referee, the NextOther hand-out and the footballer
+            /// selectors. Null when nothing matches, e.g. for a number.
+            /// </summary>
+            internal Unit getUnitByName(MultFunctionParameters name)
+            {
+                if (!string.IsNullOrEmpty(name.stringParameter) && _userRoles.ContainsKey(name.stringParameter))
+                {
+                    return _userRoles[name.stringParameter];
+                }
+                switch (name.enumParameter)
+                {
+                    case MultFunctionsEnum.Referee:
+                        return CurrentState.referee;
+                    case MultFunctionsEnum.NextOtherAttack:
+                        return getNextOther(CurrentState.teamAttack);
+                    case MultFunctionsEnum.NextOtherDefend:
+                        return getNextOther(CurrentState.teamAttack.enemyTeam);
+                    default:
+                        return CurrentState.getFootballerByName(name);
+                }
+            }
+
+            internal FootballerOnField getFootballerByName(MultFunctionParameters name)
+            {
+                return getUnitByName(name) as FootballerOnField;
+            }
+
+            /// <summary>
+            /// OthersAttack and OthersDefend give every player of that group; any other name gives
+            /// its one unit, or none.
+            /// </summary>
+            internal List<Unit> getUnitsByRole(MultFunctionParameters role)
+            {
+                List<Unit> units = new List<Unit>();
+                switch (role.enumParameter)
+                {
+                    case MultFunctionsEnum.OthersAttack:
+                        units.AddRange(getOthers(CurrentState.teamAttack));
+                        break;
+                    case MultFunctionsEnum.OthersDefend:
+                        units.AddRange(getOthers(CurrentState.teamAttack.enemyTeam));
+                        break;
+                    default:
+                        Unit unit = getUnitByName(role);
+                        if (unit != null)
+                        {
+                            units.Add(unit);
+                        }
+                        break;
+                }
+                return units;
+            }
+
+            // The outfield players of a team that the scene has not taken.
+            private List<FootballerOnField> getOthers(TeamOnField team)
+            {
+                return team.footballersOnField.FindAll(f => f != team.goalkeeper && !_takenFootballers.Contains(f));
+            }
+
+            // The Others player nearest the ball who has not been handed out yet.
+            private FootballerOnField getNextOther(TeamOnField team)
+            {
+                FootballerOnField nextOther = null;
+                float nearestDistance = float.MaxValue;
+                Coords ballCoords = CurrentState.ball.coords.Coords2d;
+                foreach (FootballerOnField footballer in getOthers(team))
+                {
+                    float distance = Geometry.calcDistanceToCompare(ballCoords, footballer.coords);
+                    if (!_handedOutFootballers.Contains(footballer) && distance < nearestDistance)
+                    {
+                        nextOther = footballer;
+                        nearestDistance = distance;
+                    }
+                }
+                if (nextOther != null)
+                {
+                    _handedOutFootballers.Add(nextOther);
+                }
+                return nextOther;
+            }
+
+            internal void resetNextOther()
+            {
+                _handedOutFootballers.Clear();
+            }
+
+            /// <summary>
+            /// removed = true takes the player out of the Others group, false gives him back. The
+            /// groups are worked out from the teams when used, so both sides share one record.
+            /// </summary>
+            internal void removeFromOthersAttack(FootballerOnField footballer, bool removed)
+            {
+                setTaken(footballer, removed);
+            }
+
+            internal void removeFromOthersDefend(FootballerOnField footballer, bool removed)
+            {
+                setTaken(footballer, removed);
+            }
+
+            private void setTaken(FootballerOnField footballer, bool taken)
+            {
+                if (taken)
+                {
+                    _takenFootballers.Add(footballer);
+                }
+                else
+                {
+                    _takenFootballers.Remove(footballer);
+                }
+            }
+
+            /// <summary>
+            /// Marks the unit scripted. A unit not yet in a scripted state gets one; a unit already
+            /// on a route or fidgeting keeps it, so route calls can append. Speed 0 keeps the
+            /// current speed, since it would stop a routed unit.
+            /// </summary>
+            internal void setUnitScriptedStates(Unit unit, float speed)
+            {
+                unit.isScripted = true;
+                if (!(unit.State is ScriptedState))
+                {
+                    unit.setScriptedState();
+                }
+                if (speed > 0)
+                {
+                    unit.setRunningSpeed(speed);
+                }
+            }
+
+            /// <summary>
+            /// Scores for the attacking side, which startGoal has set to the side the goal counts
+            /// for, and records the GOAL event with the score after it.
+            /// </summary>
+            internal void createGoalEvent()
+            {
+                TimeRecord timeRecord = _generator.TimeRecord;
+                TeamOnField scoringTeam = CurrentState.teamAttack;
+                timeRecord.Stats.Scores.AddScoreTo(scoringTeam.order.TeamType);
+
+                FootballerOnField scorer = CurrentState.lastTouchPlayer;
+                FootballerOnField assistant = CurrentState.assistant;
+                // Only a team-mate of the scoring side is credited with the assist.
+                Footballer assistantFootballer = (assistant != null && assistant != scorer && assistant.team == scoringTeam) ? assistant.footballer : null;
+                GameEvent goalEvent = new GameEvent(GameEventType.GOAL,
+                                                    CurrentState.getCurrentMatchMinute(),
+                                                    timeRecord.IsTimeCompensated,
+                                                    scoringTeam.order.TeamType,
+                                                    scorer != null ? scorer.footballer : null,
+                                                    assistantFootballer,
+                                                    timeRecord.Stats.Scores.Home,
+                                                    timeRecord.Stats.Scores.Guest);
+                _generator.CurrentFrame.GameEvents.Add(goalEvent);
+                timeRecord.Stats.GameEvents.Add(goalEvent);
+                timeRecord.GameEvents.Add(goalEvent);
+                _generator.EventSystem.handleGameEvent(GameEventType.GOAL);
+            }
+
+            internal static BallControlType getBallControlTypeEnum(MultFunctionsEnum controlType)
+            {
+                switch (controlType)
+                {
+                    case MultFunctionsEnum.FOOT:
+                        return BallControlType.FOOT;
+                    case MultFunctionsEnum.HAND:
+                        return BallControlType.HAND;
+                    default:
+                        return BallControlType.NONE;
+                }
+            }
+
+            /// <summary>
+            /// Trigger event handler of the debug event system: objects[0] is the trigger name. Only
+            /// debug frames keep it.
+            /// </summary>
+            internal void addTriggerToDebugFrame(params object[] objects)
+            {
+                DebugFrame debugFrame = _generator.CurrentFrame as DebugFrame;
+                if (debugFrame != null)
+                {
+                    debugFrame.triggersRun.Add(objects[0] as string);
+                }
+            }
+
             internal void createDynamicFigure(MultFunctionParameters[] args, Figure newFigure)
             {
                 //если передан юнит, то создаем фигуру с центром в координатах юнита
@@ -1073,6 +1610,121 @@ namespace Library11x11
             EQUAL,
             GREATEREQUAL,
             LESSEQUAL
+        }
+
+        private enum OperatorType
+        {
+            AND,
+            OR
+        }
+
+        /// <summary>
+        /// Words a mult script may use as arguments. NONE (0) is what string and number
+        /// arguments carry, so it must stay first and mean nothing.
+        /// </summary>
+        private enum MultFunctionsEnum
+        {
+            NONE = 0,
+            // footballer and unit selectors
+            GoalkeeperAttack,
+            GoalkeeperDefend,
+            CaptainAttack,
+            CaptainDefend,
+            CornerPlayer,
+            StandartsPlayer,
+            PenaltyPlayer,
+            TacklingPlayer,
+            Forward,
+            PlayerWithBall,
+            NearestToBallAttack,
+            SecondNearestToBallAttack,
+            NearestToBallDefend,
+            SecondNearestToBallDefend,
+            ScoredPlayer,
+            Referee,
+            // groups of the players not taken by the scene
+            OthersAttack,
+            OthersDefend,
+            NextOtherAttack,
+            NextOtherDefend,
+            // anchors and targets
+            BALL,
+            StoredBallCoords,
+            UnderTribune,
+            // corner side
+            UP,
+            DOWN,
+            RANDOM,
+            // ball control
+            FOOT,
+            HAND,
+            // events
+            StartGame,
+            StartTime,
+            EndTime,
+            EndFirstExtra,
+            EndGeneration,
+            RunMatch,
+            SuspendMatch,
+            PlaySound,
+            Goal,
+            BallHitsCrossbar,
+            BallHitsFootballer,
+            PenaltyShootoutGoal,
+            PenaltyShootoutFail,
+            SeriousInjury,
+            MinorInjury,
+            YellowCard,
+            RedCard,
+            FreeKick,
+            Penalty,
+            AutoSubstitution,
+            Foul,
+            Shot,
+            ShotOnGoal,
+            Corner,
+            StartSlowmode,
+            EndSlowmode,
+            Perk,
+            WalkoverAttack,
+            WalkoverDefend,
+            VeryDangerousMoment,
+            DangerousMoment,
+            MissedGoodChance,
+            MissedChance,
+            Cross
+        }
+
+        /// <summary>
+        /// One parsed script argument; the parser fills the elements of an array in place.
+        /// </summary>
+        private struct MultFunctionParameters
+        {
+            public float floatParameter;
+            public string stringParameter;
+            public MultFunctionsEnum enumParameter;
+
+            public override string ToString()
+            {
+                if (!string.IsNullOrEmpty(stringParameter))
+                {
+                    return stringParameter;
+                }
+                if (enumParameter != MultFunctionsEnum.NONE)
+                {
+                    return enumParameter.ToString();
+                }
+                return floatParameter.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            }
+        }
+
+        /// <summary>
+        /// One script line: the function and its arguments (null when the line has no parentheses).
+        /// </summary>
+        private struct DelegateParameters
+        {
+            public Action<TriggersMultsManager, MultFunctionParameters[]> func;
+            public MultFunctionParameters[] parameters;
         }
 
         #endregion

@@ -6,6 +6,8 @@ namespace Library11x11
 {
     public partial class Generator
     {
+        private delegate void TimeEventDelegate(params object[] objects);
+
         private class EventHandlingSystem
         {
             protected TimeGenerator _generator;
@@ -514,9 +516,8 @@ namespace Library11x11
                     trigger.ChildTriggers.Add(childTrigger);
                 }
 
-                // A trigger that has children may not also carry NextTrigger. This check assumes
-                // NextTrigger is "" by default; if it is null, the comparison still counts null as
-                // different from "".
+                // A trigger that has children may not also carry NextTrigger. NextTrigger is ""
+                // unless the attribute is given.
                 if (trigger.NextTrigger != "" && trigger.ChildTriggers.Count > 0)
                 {
                     throw new Exception("Parent trigger " + trigger.Name + " must not have NextTrigger attribute!");
