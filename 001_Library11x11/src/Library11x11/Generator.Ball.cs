@@ -431,6 +431,13 @@ namespace Library11x11 {
                 sendBallWithBouncesTo(target, iterations, bounces);
             }
 
+            /// <summary>
+            /// A bounced pass: one bounce on the way to the target.
+            /// </summary>
+            public void sendBallWithBouncesTo(Coords3d target, float averageSpeed) {
+                sendBallWithBouncesTo(target, averageSpeed, 1);
+            }
+
             public void sendBallWithBouncesTo(Coords target, float averageSpeed, int bounces) {
                 sendBallWithBouncesTo(new Coords3d(target), averageSpeed, bounces);
             }

@@ -217,7 +217,7 @@ namespace Library11x11
         /// last try the match is returned even if the other side won. Only the final half, extra
         /// time or shootout updates the footballers.
         /// </summary>
-        MatchRecord generatePlayoffMatchWithWinner(MatchOrder matchOrder, bool teamHomeWin, bool updateFootballersAfterGeneration = true, bool debug = false)
+        public static MatchRecord generatePlayoffMatchWithWinner(MatchOrder matchOrder, bool teamHomeWin, bool updateFootballersAfterGeneration = true, bool debug = false)
         {
             MatchRecord result = null;
             for(int i=0; i<10; i++)
@@ -247,7 +247,7 @@ namespace Library11x11
         /// level after two halves go to extra time, and matches still level after that go to
         /// penalties.
         /// </summary>
-        MatchRecord generatePlayoffMatch(MatchOrder matchOrder, bool debug = false)
+        public static MatchRecord generatePlayoffMatch(MatchOrder matchOrder, bool debug = false)
         {
             MatchRecord matchRecord = new MatchRecord(matchOrder);
             TimeGenerator timeGenerator = new TimeGenerator(matchOrder);

@@ -802,5 +802,13 @@ namespace Library11x11
 				y2 += coords.Y;
 			}
 		}
+
+		/// <summary>
+		/// A figure that is placed anew round a given centre, as the dynamic figures are.
+		/// </summary>
+		interface IUpdatableFigure
+		{
+			void updateDynamicFigure(Coords center);
+		}
 	}
 }
