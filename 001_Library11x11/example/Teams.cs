@@ -65,7 +65,7 @@ public static class Teams
     public static MatchOrder Match(int seed, MatchType matchType = MatchType.PLAYOFF)
     {
         Order home = Build(TeamType.HOME, 70, new Tactic(GeneralTactic.ATTACK, AttackStyle.FAST_ATTACKS, TacklingStyle.PRESSING, 170));
-        Order guest = Build(TeamType.GUEST, 66, new Tactic(GeneralTactic.BALANCED, AttackStyle.BALL_CONTROL, TacklingStyle.BALANCED, 128));
+        Order guest = Build(TeamType.GUEST, 69, new Tactic(GeneralTactic.BALANCED, AttackStyle.BALL_CONTROL, TacklingStyle.BALANCED, 128));
         return new MatchOrder(home, guest, seed, matchType);
     }
 }

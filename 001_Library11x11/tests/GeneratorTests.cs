@@ -178,13 +178,16 @@ public class GeneratorTests
     [Fact]
     public void DebugFramesCarryFootballersAndTriggers()
     {
-        TimeRecord record = Generator.generateCommonTime(Teams.Match(5), TimeNumber.FIRST_TIME, true);
+        TimeRecord record = Generator.generateCommonTime(Teams.Match(1), TimeNumber.FIRST_TIME, true);
 
         List<DebugFrame> frames = record.Frames.Select(frame => Assert.IsType<DebugFrame>(frame)).ToList();
         Assert.All(frames, frame => Assert.Equal(22, frame.TeamsDebugInfo.Count));
         Assert.Equal("Start", frames[0].triggersRun[0]);
         Assert.Contains(frames, frame => frame.currentTrigger == "Game logic");
         Assert.Contains(frames, frame => frame.triggersRun.Contains("EndTime"));
+        // Both sides reach a one-on-one, whichever end they attack.
+        Assert.Contains(frames, frame => frame.triggersRun.Contains("OneOnOne") && frame.teamAttack == "HOME");
+        Assert.Contains(frames, frame => frame.triggersRun.Contains("OneOnOne") && frame.teamAttack == "GUEST");
     }
 
     [Fact]

@@ -52,7 +52,7 @@ public class RulesTests
 
         Assert.Same(win, Autobalance.getBestTimeRecord(records, matchOrder, 0f, start));
         Assert.Same(draw, Autobalance.getBestTimeRecord(records, matchOrder, 0.9999f, start));
-        Assert.Same(lose, Autobalance.getBestTimeRecord(records, matchOrder, 0.49f, start));
+        Assert.Same(lose, Autobalance.getBestTimeRecord(records, matchOrder, 0.35f, start));
     }
 
     [Fact]

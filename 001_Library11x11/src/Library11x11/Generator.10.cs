@@ -1518,7 +1518,10 @@ namespace Library11x11
             private bool setInterceptState()
             {
                 //проверим случай, лежит ли мяч у ворот, тогда перехватчик может отобрать мяч без мяча, и никто из игроков не проигрывает
-                bool ballCoordsInPenaltyArea = Configuration.PenaltyArea.isCoordsIn(_generator.CurrentState.ball.coords.Coords2d);
+                // PenaltyArea is in script frame, so the ball is mapped into it first.
+                Coords ballCoords = _generator.CurrentState.ball.coords.Coords2d;
+                _generator.CurrentState.inverseCoords(ref ballCoords);
+                bool ballCoordsInPenaltyArea = Configuration.PenaltyArea.isCoordsIn(ballCoords);
                 // The non-short-circuit & evaluates both operands. The outcome is the same as &&
                 // here because both operands are plain bools.
                 if (_generator.CurrentState.ball.ownerUnit == null & ballCoordsInPenaltyArea)

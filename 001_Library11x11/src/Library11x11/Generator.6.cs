@@ -706,7 +706,7 @@ namespace Library11x11
                 this._generator.CurrentState.inverseX(ref x);
                 
                 // situation, when ball is very close to enemys gates and enemy lost opening with ball
-                if (this._generator.CurrentState.ball.coords.X > Configuration.MIN_X_COORD_TO_ONE_ON_ONE_TRIGGER 
+                if (x > Configuration.MIN_X_COORD_TO_ONE_ON_ONE_TRIGGER 
                     && distanceToCompare > 0.36f)
                 {
                     bool isGoalkeeperCanSave = this.team.enemyTeam.isGoalkeeperCanSave();
