@@ -516,8 +516,9 @@ namespace Library11x11
                     trigger.ChildTriggers.Add(childTrigger);
                 }
 
-                // A trigger that has children may not also carry NextTrigger. NextTrigger is ""
-                // unless the attribute is given.
+                // A trigger that has children may not also carry NextTrigger. This check assumes
+                // NextTrigger is "" by default; if it is null, the comparison still counts null as
+                // different from "".
                 if (trigger.NextTrigger != "" && trigger.ChildTriggers.Count > 0)
                 {
                     throw new Exception("Parent trigger " + trigger.Name + " must not have NextTrigger attribute!");

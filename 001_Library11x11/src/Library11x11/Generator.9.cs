@@ -667,469 +667,469 @@ namespace Library11x11
 				// what the simulation used.
 				scriptManager.CurrentState.ball.storedCoords = scriptManager.CurrentState.ball.PhysicCoords;
 			}
-            /// <summary>
-            /// Keeps only the user roles named here. Every other role is dropped and its player goes
-            /// back to the Others group of his side.
-            /// </summary>
-            public static void UsesRoles(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
-            {
-                List<string> keptRoles = new List<string>();
-                foreach (MultFunctionParameters arg in args)
-                {
-                    keptRoles.Add(arg.stringParameter);
-                }
-                foreach (string role in new List<string>(scriptManager.UserRoles.Keys))
-                {
-                    if (!keptRoles.Contains(role))
-                    {
-                        dropRole(scriptManager, role);
-                    }
-                }
-            }
-            /// <summary>
-            /// Drops the user roles named here; their players go back to the Others groups.
-            /// </summary>
-            public static void ExcludeRoles(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
-            {
-                foreach (MultFunctionParameters arg in args)
-                {
-                    dropRole(scriptManager, arg.stringParameter);
-                }
-            }
-            public static void ResetNextOther(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
-            {
-                scriptManager.resetNextOther();
-            }
-            /// <summary>
-            /// The Create functions take the figure name, an anchor and then the numbers of the
-            /// figure's constructor. The numbers are offsets from the anchor, or absolute when the
-            /// anchor names nothing.
-            /// </summary>
-            public static void CreateCircle(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
-            {
-                createFigure(scriptManager, args, new Circle(args[2].floatParameter, args[3].floatParameter, args[4].floatParameter));
-            }
-            public static void CreateLine(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
-            {
-                createFigure(scriptManager, args, new Line(args[2].floatParameter, args[3].floatParameter,
-                                                           args[4].floatParameter, args[5].floatParameter));
-            }
-            public static void CreateLine3d(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
-            {
-                createFigure(scriptManager, args, new Line3d(args[2].floatParameter, args[3].floatParameter, args[4].floatParameter,
-                                                             args[5].floatParameter, args[6].floatParameter, args[7].floatParameter));
-            }
-            public static void CreateVerticalRectangle(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
-            {
-                createFigure(scriptManager, args, new VerticalRectangle(args[2].floatParameter, args[3].floatParameter,
-                                                                        args[4].floatParameter, args[5].floatParameter,
-                                                                        args[6].floatParameter, args[7].floatParameter));
-            }
-            public static void CreateRectangle(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
-            {
-                createFigure(scriptManager, args, new Rectangle(args[2].floatParameter, args[3].floatParameter,
-                                                                args[4].floatParameter, args[5].floatParameter));
-            }
-            /// <summary>
-            /// A vertical rectangle over the best open shooting window of the footballer in args[1],
-            /// from 0.2 to 2 high, 0.3 behind the line of the goal he attacks so that a ball sent
-            /// there crosses the line. It is stored in script frame like every figure.
-            /// </summary>
-            public static void CreateShotRect(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
-            {
-                FootballerOnField shooter = scriptManager.getFootballerByName(args[1]);
-                if (shooter == null)
-                {
-                    return;
-                }
-                CurrentStateOnField state = scriptManager.CurrentState;
-                state.decisionSystem.calcBestScatter(shooter);
-                Line shotLine = Geometry.getShotLineOnGoal(shooter.coords, state.decisionSystem.bestScatter.First, state);
-                Coords first = new Coords(shotLine.x1, shotLine.y1);
-                Coords second = new Coords(shotLine.x2, shotLine.y2);
-                state.inverseCoords(ref first);
-                state.inverseCoords(ref second);
-                scriptManager.updateFiguresDictionary(args[0].stringParameter,
-                    new VerticalRectangle(first.X + 0.3f, first.Y, second.X + 0.3f, second.Y, 0.2f, 2f));
-            }
-            /// <summary>
-            /// The wall line for the ball's spot. createWallLine builds it in the +X, +Y quarter,
-            /// so it is mirrored in Y when the ball lies on the -Y side of the script frame.
-            /// </summary>
-            public static void BuildWall(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
-            {
-                Coords ballCoords = scriptManager.CurrentState.ball.coords.Coords2d;
-                scriptManager.CurrentState.inverseCoords(ref ballCoords);
-                Line wall = new Line();
-                wall.createWallLine(ballCoords);
-                if (ballCoords.Y < 0)
-                {
-                    wall.y1 = -wall.y1;
-                    wall.y2 = -wall.y2;
-                }
-                scriptManager.updateFiguresDictionary(args[0].stringParameter, wall);
-            }
-            /// <summary>
-            /// The GetRandom functions take the role, then the figure. A random player of that side
-            /// inside the figure gets the role; with nobody inside, the player nearest the figure.
-            /// </summary>
-            public static void GetRandomAttackPlayerIn(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
-            {
-                setRandomFootballerRole(scriptManager, args, scriptManager.CurrentState.teamAttack, null);
-            }
-            public static void GetRandomAttackPlayerWithoutBallIn(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
-            {
-                setRandomFootballerRole(scriptManager, args, scriptManager.CurrentState.teamAttack, scriptManager.CurrentState.ball.ownerUnit);
-            }
-            public static void GetRandomDefendPlayerIn(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
-            {
-                setRandomFootballerRole(scriptManager, args, scriptManager.CurrentState.teamAttack.enemyTeam, null);
-            }
-            /// <summary>
-            /// A random outfield defender who can still block the shot gets the role. With nobody,
-            /// the role is not set.
-            /// </summary>
-            public static void GetRandomDefendCanSave(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
-            {
-                List<FootballerOnField> defenders = scriptManager.CurrentState.teamAttack.enemyTeam.getDefendersCanSave();
-                if (defenders.Count > 0)
-                {
-                    setFootballerRole(scriptManager, args[0].stringParameter, defenders[scriptManager.Random.Next(defenders.Count)]);
-                }
-            }
-            /// <summary>
-            /// The opponent nearest to the unit in args[1] gets the role in args[0]. For a unit
-            /// without a team, such as the referee, the nearest player of either side.
-            /// </summary>
-            public static void GetNearestToUnit(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
-            {
-                Unit unit = scriptManager.getUnitByName(args[1]);
-                if (unit == null)
-                {
-                    return;
-                }
-                FootballerOnField nearest;
-                if (unit is FootballerOnField)
-                {
-                    nearest = (unit as FootballerOnField).team.enemyTeam.getNearestFootballerTo(unit.coords);
-                }
-                else
-                {
-                    nearest = scriptManager.CurrentState.teamHome.getNearestFootballerTo(unit.coords);
-                    FootballerOnField nearestGuest = scriptManager.CurrentState.teamGuest.getNearestFootballerTo(unit.coords);
-                    if (nearest == null || (nearestGuest != null &&
-                        Geometry.calcDistanceToCompare(unit.coords, nearestGuest.coords) < Geometry.calcDistanceToCompare(unit.coords, nearest.coords)))
-                    {
-                        nearest = nearestGuest;
-                    }
-                }
-                setFootballerRole(scriptManager, args[0].stringParameter, nearest);
-            }
-            /// <summary>
-            /// Teleports each unit named from args[1] on to its own random point of the figure in
-            /// args[0]; they stand there, scripted.
-            /// </summary>
-            public static void PutUnitsTo(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
-            {
-                Figure figure = scriptManager.Figures[args[0].stringParameter];
-                for (int roleIndex = 1; roleIndex < args.Length; roleIndex++)
-                {
-                    foreach (Unit unit in scriptManager.getUnitsByRole(args[roleIndex]))
-                    {
-                        Coords point = getRandomFieldCoords(scriptManager, figure);
-                        unit.coords = point;
-                        sendUnitTo(unit, point, 0f);
-                    }
-                }
-            }
-            /// <summary>
-            /// The Involve functions take the target, the speed and then the units from args[2] on.
-            /// Each unit runs to its own random point of the figure.
-            /// </summary>
-            public static void InvolveUnitsTo(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
-            {
-                Figure figure = scriptManager.Figures[args[0].stringParameter];
-                for (int roleIndex = 2; roleIndex < args.Length; roleIndex++)
-                {
-                    foreach (Unit unit in scriptManager.getUnitsByRole(args[roleIndex]))
-                    {
-                        sendUnitTo(unit, getRandomFieldCoords(scriptManager, figure), args[1].floatParameter);
-                    }
-                }
-            }
-            public static void InvolveUnitsToNearestPoint(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
-            {
-                Figure figure = scriptManager.Figures[args[0].stringParameter];
-                for (int roleIndex = 2; roleIndex < args.Length; roleIndex++)
-                {
-                    foreach (Unit unit in scriptManager.getUnitsByRole(args[roleIndex]))
-                    {
-                        // The figure is in script frame, so the position goes there and back.
-                        Coords point = unit.coords;
-                        scriptManager.CurrentState.inverseCoords(ref point);
-                        point = figure.getNearestPoint(point);
-                        scriptManager.CurrentState.inverseCoords(ref point);
-                        sendUnitTo(unit, point, args[1].floatParameter);
-                    }
-                }
-            }
-            /// <summary>
-            /// Each unit runs, at the given speed, to where it meets the unit in args[0].
-            /// </summary>
-            public static void InvolveUnitsToMeetingPoint(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
-            {
-                Unit target = scriptManager.getUnitByName(args[0]);
-                if (target == null)
-                {
-                    return;
-                }
-                for (int roleIndex = 2; roleIndex < args.Length; roleIndex++)
-                {
-                    foreach (Unit unit in scriptManager.getUnitsByRole(args[roleIndex]))
-                    {
-                        setSpeed(unit, args[1].floatParameter);
-                        Coords point = Geometry.getMeetingPoint(unit.coords, unit.RunningSpeed, target.coords, target.RunningSpeed);
-                        sendUnitTo(unit, point, args[1].floatParameter);
-                    }
-                }
-            }
-            /// <summary>
-            /// Units stand side by side along the wall line, one footballer width apart and centred
-            /// on it. At most MAX_FOOTBALLERS_IN_WALL units are placed; the rest are not moved. A
-            /// figure that is not a line gives random points of it.
-            /// </summary>
-            public static void InvolveUnitsToWall(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
-            {
-                Figure figure = scriptManager.Figures[args[0].stringParameter];
-                List<Unit> units = new List<Unit>();
-                for (int roleIndex = 2; roleIndex < args.Length; roleIndex++)
-                {
-                    foreach (Unit unit in scriptManager.getUnitsByRole(args[roleIndex]))
-                    {
-                        if (!units.Contains(unit) && units.Count < Configuration.MAX_FOOTBALLERS_IN_WALL)
-                        {
-                            units.Add(unit);
-                        }
-                    }
-                }
-                Line wall = figure as Line;
-                for (int i = 0; i < units.Count; i++)
-                {
-                    Coords point;
-                    if (wall != null)
-                    {
-                        Coords wallStart = new Coords(wall.x1, wall.y1);
-                        Coords wallEnd = new Coords(wall.x2, wall.y2);
-                        float wallLength = Geometry.calcDistance(wallStart, wallEnd);
-                        Coords direction = wallLength > 0 ? (wallEnd - wallStart) * (1f / wallLength) : new Coords();
-                        float shift = (i - (units.Count - 1) / 2f) * Configuration.FOOTBALLER_WIDTH;
-                        point = figure.getCenter().Coords2d + direction * shift;
-                        scriptManager.CurrentState.inverseCoords(ref point);
-                    }
-                    else
-                    {
-                        point = getRandomFieldCoords(scriptManager, figure);
-                    }
-                    sendUnitTo(units[i], point, args[1].floatParameter);
-                }
-            }
-            /// <summary>
-            /// PushOut(figure, speed, units...): a unit standing in the figure, or running to a
-            /// point in it, runs to the figure's border instead. Other units are left alone.
-            /// </summary>
-            public static void PushOut(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
-            {
-                Figure figure = scriptManager.Figures[args[0].stringParameter];
-                for (int roleIndex = 2; roleIndex < args.Length; roleIndex++)
-                {
-                    foreach (Unit unit in scriptManager.getUnitsByRole(args[roleIndex]))
-                    {
-                        if (scriptManager.CurrentState.isCoordsInFigure(figure, unit.coords))
-                        {
-                            sendUnitTo(unit, pushOutOfFigure(scriptManager, figure, unit.coords), args[1].floatParameter);
-                        }
-                        else if (scriptManager.CurrentState.isCoordsInFigure(figure, unit.waypoint))
-                        {
-                            sendUnitTo(unit, pushOutOfFigure(scriptManager, figure, unit.waypoint), args[1].floatParameter);
-                        }
-                    }
-                }
-            }
-            /// <summary>
-            /// PushOutAndInvolveTo(figure, targetFigure, speed, units...): each unit runs to a random
-            /// point of the target figure, pushed out of the first figure when it falls inside it.
-            /// </summary>
-            public static void PushOutAndInvolveTo(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
-            {
-                Figure figure = scriptManager.Figures[args[0].stringParameter];
-                Figure targetFigure = scriptManager.Figures[args[1].stringParameter];
-                for (int roleIndex = 3; roleIndex < args.Length; roleIndex++)
-                {
-                    foreach (Unit unit in scriptManager.getUnitsByRole(args[roleIndex]))
-                    {
-                        Coords point = getRandomFieldCoords(scriptManager, targetFigure);
-                        if (scriptManager.CurrentState.isCoordsInFigure(figure, point))
-                        {
-                            point = pushOutOfFigure(scriptManager, figure, point);
-                        }
-                        sendUnitTo(unit, point, args[2].floatParameter);
-                    }
-                }
-            }
-            /// <summary>
-            /// The unit goes for the ball. InterceptBallState handles a stopped match: the unit
-            /// stops at kicking distance and is routed round the goal net.
-            /// </summary>
-            public static void UnitGoToBall(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
-            {
-                Unit unit = scriptManager.getUnitByName(args[0]);
-                if (unit == null)
-                {
-                    return;
-                }
-                unit.isScripted = true;
-                unit.setInterceptorState(false);
-                setSpeed(unit, args[1].floatParameter);
-            }
-            /// <summary>
-            /// Every footballer runs to the start position of his tactic slot, at args[0] or, with
-            /// no speed, at the average running pace.
-            /// </summary>
-            public static void GoToPositions(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
-            {
-                float speed = args.Length > 0 ? args[0].floatParameter : 0f;
-                foreach (FootballerOnField footballer in scriptManager.CurrentState.teamHome.footballersOnField)
-                {
-                    sendUnitTo(footballer, footballer.tacticPositions.startCoords, speed);
-                }
-                foreach (FootballerOnField footballer in scriptManager.CurrentState.teamGuest.footballersOnField)
-                {
-                    sendUnitTo(footballer, footballer.tacticPositions.startCoords, speed);
-                }
-            }
-            /// <summary>
-            /// Sleep(n): the next line runs n frames later (at least 1).
-            /// </summary>
-            public static void Sleep(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
-            {
-                int frames = args.Length > 0 ? (int)args[0].floatParameter : 1;
-                scriptManager.sleep(TriggersMultsManager.SleepType.FRAMES, frames);
-            }
-            public static void SleepUntilAllStop(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
-            {
-                scriptManager.sleep(TriggersMultsManager.SleepType.ALL_STOP);
-            }
-            public static void SleepUntilBallStop(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
-            {
-                scriptManager.sleep(TriggersMultsManager.SleepType.BALL_STOP);
-            }
-            public static void SleepUntilBallTouch(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
-            {
-                scriptManager.sleep(TriggersMultsManager.SleepType.BALL_TOUCH);
-            }
-            public static void SleepUntilBallScripted(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
-            {
-                scriptManager.sleep(TriggersMultsManager.SleepType.BALL_SCRIPTED);
-            }
-            public static void SleepUntilUnitStop(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
-            {
-                scriptManager.sleep(TriggersMultsManager.SleepType.UNIT_STOP, 1, scriptManager.getUnitByName(args[0]));
-            }
+			/// <summary>
+			/// Keeps only the user roles named here. Every other role is dropped and its player goes
+			/// back to the Others group of his side.
+			/// </summary>
+			public static void UsesRoles(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
+			{
+				List<string> keptRoles = new List<string>();
+				foreach (MultFunctionParameters arg in args)
+				{
+					keptRoles.Add(arg.stringParameter);
+				}
+				foreach (string role in new List<string>(scriptManager.UserRoles.Keys))
+				{
+					if (!keptRoles.Contains(role))
+					{
+						dropRole(scriptManager, role);
+					}
+				}
+			}
+			/// <summary>
+			/// Drops the user roles named here; their players go back to the Others groups.
+			/// </summary>
+			public static void ExcludeRoles(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
+			{
+				foreach (MultFunctionParameters arg in args)
+				{
+					dropRole(scriptManager, arg.stringParameter);
+				}
+			}
+			public static void ResetNextOther(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
+			{
+				scriptManager.resetNextOther();
+			}
+			/// <summary>
+			/// The Create functions take the figure name, an anchor and then the numbers of the
+			/// figure's constructor. The numbers are offsets from the anchor, or absolute when the
+			/// anchor names nothing.
+			/// </summary>
+			public static void CreateCircle(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
+			{
+				createFigure(scriptManager, args, new Circle(args[2].floatParameter, args[3].floatParameter, args[4].floatParameter));
+			}
+			public static void CreateLine(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
+			{
+				createFigure(scriptManager, args, new Line(args[2].floatParameter, args[3].floatParameter,
+														   args[4].floatParameter, args[5].floatParameter));
+			}
+			public static void CreateLine3d(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
+			{
+				createFigure(scriptManager, args, new Line3d(args[2].floatParameter, args[3].floatParameter, args[4].floatParameter,
+															 args[5].floatParameter, args[6].floatParameter, args[7].floatParameter));
+			}
+			public static void CreateVerticalRectangle(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
+			{
+				createFigure(scriptManager, args, new VerticalRectangle(args[2].floatParameter, args[3].floatParameter,
+																		args[4].floatParameter, args[5].floatParameter,
+																		args[6].floatParameter, args[7].floatParameter));
+			}
+			public static void CreateRectangle(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
+			{
+				createFigure(scriptManager, args, new Rectangle(args[2].floatParameter, args[3].floatParameter,
+																args[4].floatParameter, args[5].floatParameter));
+			}
+			/// <summary>
+			/// A vertical rectangle over the best open shooting window of the footballer in args[1],
+			/// from 0.2 to 2 high, 0.3 behind the line of the goal he attacks so that a ball sent
+			/// there crosses the line. It is stored in script frame like every figure.
+			/// </summary>
+			public static void CreateShotRect(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
+			{
+				FootballerOnField shooter = scriptManager.getFootballerByName(args[1]);
+				if (shooter == null)
+				{
+					return;
+				}
+				CurrentStateOnField state = scriptManager.CurrentState;
+				state.decisionSystem.calcBestScatter(shooter);
+				Line shotLine = Geometry.getShotLineOnGoal(shooter.coords, state.decisionSystem.bestScatter.First, state);
+				Coords first = new Coords(shotLine.x1, shotLine.y1);
+				Coords second = new Coords(shotLine.x2, shotLine.y2);
+				state.inverseCoords(ref first);
+				state.inverseCoords(ref second);
+				scriptManager.updateFiguresDictionary(args[0].stringParameter,
+					new VerticalRectangle(first.X + 0.3f, first.Y, second.X + 0.3f, second.Y, 0.2f, 2f));
+			}
+			/// <summary>
+			/// The wall line for the ball's spot. createWallLine builds it in the +X, +Y quarter,
+			/// so it is mirrored in Y when the ball lies on the -Y side of the script frame.
+			/// </summary>
+			public static void BuildWall(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
+			{
+				Coords ballCoords = scriptManager.CurrentState.ball.coords.Coords2d;
+				scriptManager.CurrentState.inverseCoords(ref ballCoords);
+				Line wall = new Line();
+				wall.createWallLine(ballCoords);
+				if (ballCoords.Y < 0)
+				{
+					wall.y1 = -wall.y1;
+					wall.y2 = -wall.y2;
+				}
+				scriptManager.updateFiguresDictionary(args[0].stringParameter, wall);
+			}
+			/// <summary>
+			/// The GetRandom functions take the role, then the figure. A random player of that side
+			/// inside the figure gets the role; with nobody inside, the player nearest the figure.
+			/// </summary>
+			public static void GetRandomAttackPlayerIn(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
+			{
+				setRandomFootballerRole(scriptManager, args, scriptManager.CurrentState.teamAttack, null);
+			}
+			public static void GetRandomAttackPlayerWithoutBallIn(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
+			{
+				setRandomFootballerRole(scriptManager, args, scriptManager.CurrentState.teamAttack, scriptManager.CurrentState.ball.ownerUnit);
+			}
+			public static void GetRandomDefendPlayerIn(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
+			{
+				setRandomFootballerRole(scriptManager, args, scriptManager.CurrentState.teamAttack.enemyTeam, null);
+			}
+			/// <summary>
+			/// A random outfield defender who can still block the shot gets the role. With nobody,
+			/// the role is not set.
+			/// </summary>
+			public static void GetRandomDefendCanSave(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
+			{
+				List<FootballerOnField> defenders = scriptManager.CurrentState.teamAttack.enemyTeam.getDefendersCanSave();
+				if (defenders.Count > 0)
+				{
+					setFootballerRole(scriptManager, args[0].stringParameter, defenders[scriptManager.Random.Next(defenders.Count)]);
+				}
+			}
+			/// <summary>
+			/// The opponent nearest to the unit in args[1] gets the role in args[0]. For a unit
+			/// without a team, such as the referee, the nearest player of either side.
+			/// </summary>
+			public static void GetNearestToUnit(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
+			{
+				Unit unit = scriptManager.getUnitByName(args[1]);
+				if (unit == null)
+				{
+					return;
+				}
+				FootballerOnField nearest;
+				if (unit is FootballerOnField)
+				{
+					nearest = (unit as FootballerOnField).team.enemyTeam.getNearestFootballerTo(unit.coords);
+				}
+				else
+				{
+					nearest = scriptManager.CurrentState.teamHome.getNearestFootballerTo(unit.coords);
+					FootballerOnField nearestGuest = scriptManager.CurrentState.teamGuest.getNearestFootballerTo(unit.coords);
+					if (nearest == null || (nearestGuest != null &&
+						Geometry.calcDistanceToCompare(unit.coords, nearestGuest.coords) < Geometry.calcDistanceToCompare(unit.coords, nearest.coords)))
+					{
+						nearest = nearestGuest;
+					}
+				}
+				setFootballerRole(scriptManager, args[0].stringParameter, nearest);
+			}
+			/// <summary>
+			/// Teleports each unit named from args[1] on to its own random point of the figure in
+			/// args[0]; they stand there, scripted.
+			/// </summary>
+			public static void PutUnitsTo(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
+			{
+				Figure figure = scriptManager.Figures[args[0].stringParameter];
+				for (int roleIndex = 1; roleIndex < args.Length; roleIndex++)
+				{
+					foreach (Unit unit in scriptManager.getUnitsByRole(args[roleIndex]))
+					{
+						Coords point = getRandomFieldCoords(scriptManager, figure);
+						unit.coords = point;
+						sendUnitTo(unit, point, 0f);
+					}
+				}
+			}
+			/// <summary>
+			/// The Involve functions take the target, the speed and then the units from args[2] on.
+			/// Each unit runs to its own random point of the figure.
+			/// </summary>
+			public static void InvolveUnitsTo(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
+			{
+				Figure figure = scriptManager.Figures[args[0].stringParameter];
+				for (int roleIndex = 2; roleIndex < args.Length; roleIndex++)
+				{
+					foreach (Unit unit in scriptManager.getUnitsByRole(args[roleIndex]))
+					{
+						sendUnitTo(unit, getRandomFieldCoords(scriptManager, figure), args[1].floatParameter);
+					}
+				}
+			}
+			public static void InvolveUnitsToNearestPoint(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
+			{
+				Figure figure = scriptManager.Figures[args[0].stringParameter];
+				for (int roleIndex = 2; roleIndex < args.Length; roleIndex++)
+				{
+					foreach (Unit unit in scriptManager.getUnitsByRole(args[roleIndex]))
+					{
+						// The figure is in script frame, so the position goes there and back.
+						Coords point = unit.coords;
+						scriptManager.CurrentState.inverseCoords(ref point);
+						point = figure.getNearestPoint(point);
+						scriptManager.CurrentState.inverseCoords(ref point);
+						sendUnitTo(unit, point, args[1].floatParameter);
+					}
+				}
+			}
+			/// <summary>
+			/// Each unit runs, at the given speed, to where it meets the unit in args[0].
+			/// </summary>
+			public static void InvolveUnitsToMeetingPoint(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
+			{
+				Unit target = scriptManager.getUnitByName(args[0]);
+				if (target == null)
+				{
+					return;
+				}
+				for (int roleIndex = 2; roleIndex < args.Length; roleIndex++)
+				{
+					foreach (Unit unit in scriptManager.getUnitsByRole(args[roleIndex]))
+					{
+						setSpeed(unit, args[1].floatParameter);
+						Coords point = Geometry.getMeetingPoint(unit.coords, unit.RunningSpeed, target.coords, target.RunningSpeed);
+						sendUnitTo(unit, point, args[1].floatParameter);
+					}
+				}
+			}
+			/// <summary>
+			/// Units stand side by side along the wall line, one footballer width apart and centred
+			/// on it. At most MAX_FOOTBALLERS_IN_WALL units are placed; the rest are not moved. A
+			/// figure that is not a line gives random points of it.
+			/// </summary>
+			public static void InvolveUnitsToWall(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
+			{
+				Figure figure = scriptManager.Figures[args[0].stringParameter];
+				List<Unit> units = new List<Unit>();
+				for (int roleIndex = 2; roleIndex < args.Length; roleIndex++)
+				{
+					foreach (Unit unit in scriptManager.getUnitsByRole(args[roleIndex]))
+					{
+						if (!units.Contains(unit) && units.Count < Configuration.MAX_FOOTBALLERS_IN_WALL)
+						{
+							units.Add(unit);
+						}
+					}
+				}
+				Line wall = figure as Line;
+				for (int i = 0; i < units.Count; i++)
+				{
+					Coords point;
+					if (wall != null)
+					{
+						Coords wallStart = new Coords(wall.x1, wall.y1);
+						Coords wallEnd = new Coords(wall.x2, wall.y2);
+						float wallLength = Geometry.calcDistance(wallStart, wallEnd);
+						Coords direction = wallLength > 0 ? (wallEnd - wallStart) * (1f / wallLength) : new Coords();
+						float shift = (i - (units.Count - 1) / 2f) * Configuration.FOOTBALLER_WIDTH;
+						point = figure.getCenter().Coords2d + direction * shift;
+						scriptManager.CurrentState.inverseCoords(ref point);
+					}
+					else
+					{
+						point = getRandomFieldCoords(scriptManager, figure);
+					}
+					sendUnitTo(units[i], point, args[1].floatParameter);
+				}
+			}
+			/// <summary>
+			/// PushOut(figure, speed, units...): a unit standing in the figure, or running to a
+			/// point in it, runs to the figure's border instead. Other units are left alone.
+			/// </summary>
+			public static void PushOut(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
+			{
+				Figure figure = scriptManager.Figures[args[0].stringParameter];
+				for (int roleIndex = 2; roleIndex < args.Length; roleIndex++)
+				{
+					foreach (Unit unit in scriptManager.getUnitsByRole(args[roleIndex]))
+					{
+						if (scriptManager.CurrentState.isCoordsInFigure(figure, unit.coords))
+						{
+							sendUnitTo(unit, pushOutOfFigure(scriptManager, figure, unit.coords), args[1].floatParameter);
+						}
+						else if (scriptManager.CurrentState.isCoordsInFigure(figure, unit.waypoint))
+						{
+							sendUnitTo(unit, pushOutOfFigure(scriptManager, figure, unit.waypoint), args[1].floatParameter);
+						}
+					}
+				}
+			}
+			/// <summary>
+			/// PushOutAndInvolveTo(figure, targetFigure, speed, units...): each unit runs to a random
+			/// point of the target figure, pushed out of the first figure when it falls inside it.
+			/// </summary>
+			public static void PushOutAndInvolveTo(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
+			{
+				Figure figure = scriptManager.Figures[args[0].stringParameter];
+				Figure targetFigure = scriptManager.Figures[args[1].stringParameter];
+				for (int roleIndex = 3; roleIndex < args.Length; roleIndex++)
+				{
+					foreach (Unit unit in scriptManager.getUnitsByRole(args[roleIndex]))
+					{
+						Coords point = getRandomFieldCoords(scriptManager, targetFigure);
+						if (scriptManager.CurrentState.isCoordsInFigure(figure, point))
+						{
+							point = pushOutOfFigure(scriptManager, figure, point);
+						}
+						sendUnitTo(unit, point, args[2].floatParameter);
+					}
+				}
+			}
+			/// <summary>
+			/// The unit goes for the ball. InterceptBallState handles a stopped match: the unit
+			/// stops at kicking distance and is routed round the goal net.
+			/// </summary>
+			public static void UnitGoToBall(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
+			{
+				Unit unit = scriptManager.getUnitByName(args[0]);
+				if (unit == null)
+				{
+					return;
+				}
+				unit.isScripted = true;
+				unit.setInterceptorState(false);
+				setSpeed(unit, args[1].floatParameter);
+			}
+			/// <summary>
+			/// Every footballer runs to the start position of his tactic slot, at args[0] or, with
+			/// no speed, at the average running pace.
+			/// </summary>
+			public static void GoToPositions(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
+			{
+				float speed = args.Length > 0 ? args[0].floatParameter : 0f;
+				foreach (FootballerOnField footballer in scriptManager.CurrentState.teamHome.footballersOnField)
+				{
+					sendUnitTo(footballer, footballer.tacticPositions.startCoords, speed);
+				}
+				foreach (FootballerOnField footballer in scriptManager.CurrentState.teamGuest.footballersOnField)
+				{
+					sendUnitTo(footballer, footballer.tacticPositions.startCoords, speed);
+				}
+			}
+			/// <summary>
+			/// Sleep(n): the next line runs n frames later (at least 1).
+			/// </summary>
+			public static void Sleep(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
+			{
+				int frames = args.Length > 0 ? (int)args[0].floatParameter : 1;
+				scriptManager.sleep(TriggersMultsManager.SleepType.FRAMES, frames);
+			}
+			public static void SleepUntilAllStop(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
+			{
+				scriptManager.sleep(TriggersMultsManager.SleepType.ALL_STOP);
+			}
+			public static void SleepUntilBallStop(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
+			{
+				scriptManager.sleep(TriggersMultsManager.SleepType.BALL_STOP);
+			}
+			public static void SleepUntilBallTouch(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
+			{
+				scriptManager.sleep(TriggersMultsManager.SleepType.BALL_TOUCH);
+			}
+			public static void SleepUntilBallScripted(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
+			{
+				scriptManager.sleep(TriggersMultsManager.SleepType.BALL_SCRIPTED);
+			}
+			public static void SleepUntilUnitStop(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
+			{
+				scriptManager.sleep(TriggersMultsManager.SleepType.UNIT_STOP, 1, scriptManager.getUnitByName(args[0]));
+			}
 
-            private static void createFigure(TriggersMultsManager scriptManager, MultFunctionParameters[] args, Figure figure)
-            {
-                scriptManager.createDynamicFigure(args, figure);
-                scriptManager.updateFiguresDictionary(args[0].stringParameter, figure);
-            }
-            private static void dropRole(TriggersMultsManager scriptManager, string role)
-            {
-                FootballerOnField footballer;
-                if (!scriptManager.UserRoles.TryGetValue(role, out footballer))
-                {
-                    return;
-                }
-                scriptManager.UserRoles.Remove(role);
-                // The player returns to the Others group unless another role still holds him.
-                if (!scriptManager.UserRoles.ContainsValue(footballer))
-                {
-                    if (footballer.team == scriptManager.CurrentState.teamAttack)
-                    {
-                        scriptManager.removeFromOthersAttack(footballer, false);
-                    }
-                    else
-                    {
-                        scriptManager.removeFromOthersDefend(footballer, false);
-                    }
-                }
-            }
-            private static void setRandomFootballerRole(TriggersMultsManager scriptManager, MultFunctionParameters[] args, TeamOnField team, Unit exceptUnit)
-            {
-                Figure figure = scriptManager.Figures[args[1].stringParameter];
-                FootballerOnField footballer = scriptManager.CurrentState.getRandomFootballerInsideFigure(figure, team.footballersOnField, exceptUnit);
-                setFootballerRole(scriptManager, args[0].stringParameter, footballer);
-            }
-            // As SetRole: the player becomes scripted and leaves the Others group of his side.
-            private static void setFootballerRole(TriggersMultsManager scriptManager, string role, FootballerOnField footballer)
-            {
-                if (footballer == null)
-                {
-                    return;
-                }
-                scriptManager.updateUserRoles(role, footballer);
-                if (footballer.team == scriptManager.CurrentState.teamAttack)
-                {
-                    scriptManager.removeFromOthersAttack(footballer, true);
-                }
-                else
-                {
-                    scriptManager.removeFromOthersDefend(footballer, true);
-                }
-            }
-            // A random point of a script-frame figure, in field coordinates.
-            private static Coords getRandomFieldCoords(TriggersMultsManager scriptManager, Figure figure)
-            {
-                Coords point = figure.getRandomCoords(scriptManager.Random).Coords2d;
-                scriptManager.CurrentState.inverseCoords(ref point);
-                return point;
-            }
-            /// <summary>
-            /// Field coordinates moved out of a script-frame figure, straight away from its centre;
-            /// a point at the centre goes towards -X.
-            /// </summary>
-            private static Coords pushOutOfFigure(TriggersMultsManager scriptManager, Figure figure, Coords coords)
-            {
-                Coords point = coords;
-                scriptManager.CurrentState.inverseCoords(ref point);
-                Coords away = point - figure.getCenter().Coords2d;
-                float length = Geometry.calcVectorLength(away);
-                away = length > 0 ? away * (1f / length) : new Coords(-1f, 0f);
-                // The direction point lies far beyond any figure, so the segment leaves it.
-                return scriptManager.CurrentState.pushOutCoordsFromFigure(figure, coords, point + away * 200f);
-            }
-            // A positive speed is used as given; 0 or none means the average running pace.
-            private static void setSpeed(Unit unit, float speed)
-            {
-                if (speed > 0)
-                {
-                    unit.setRunningSpeed(speed);
-                }
-                else
-                {
-                    unit.setRunningType(RunningType.AVERAGE);
-                }
-            }
-            /// <summary>
-            /// Sends a unit to a field point in a fresh scripted state, so an earlier route of his
-            /// is dropped. The speed is set first, because setScriptedState may build a route round
-            /// the goal net from the waypoint and the running speed.
-            /// </summary>
-            private static void sendUnitTo(Unit unit, Coords waypoint, float speed)
-            {
-                unit.isScripted = true;
-                unit.waypoint = waypoint;
-                setSpeed(unit, speed);
-                unit.setScriptedState();
-            }
+			private static void createFigure(TriggersMultsManager scriptManager, MultFunctionParameters[] args, Figure figure)
+			{
+				scriptManager.createDynamicFigure(args, figure);
+				scriptManager.updateFiguresDictionary(args[0].stringParameter, figure);
+			}
+			private static void dropRole(TriggersMultsManager scriptManager, string role)
+			{
+				FootballerOnField footballer;
+				if (!scriptManager.UserRoles.TryGetValue(role, out footballer))
+				{
+					return;
+				}
+				scriptManager.UserRoles.Remove(role);
+				// The player returns to the Others group unless another role still holds him.
+				if (!scriptManager.UserRoles.ContainsValue(footballer))
+				{
+					if (footballer.team == scriptManager.CurrentState.teamAttack)
+					{
+						scriptManager.removeFromOthersAttack(footballer, false);
+					}
+					else
+					{
+						scriptManager.removeFromOthersDefend(footballer, false);
+					}
+				}
+			}
+			private static void setRandomFootballerRole(TriggersMultsManager scriptManager, MultFunctionParameters[] args, TeamOnField team, Unit exceptUnit)
+			{
+				Figure figure = scriptManager.Figures[args[1].stringParameter];
+				FootballerOnField footballer = scriptManager.CurrentState.getRandomFootballerInsideFigure(figure, team.footballersOnField, exceptUnit);
+				setFootballerRole(scriptManager, args[0].stringParameter, footballer);
+			}
+			// As SetRole: the player becomes scripted and leaves the Others group of his side.
+			private static void setFootballerRole(TriggersMultsManager scriptManager, string role, FootballerOnField footballer)
+			{
+				if (footballer == null)
+				{
+					return;
+				}
+				scriptManager.updateUserRoles(role, footballer);
+				if (footballer.team == scriptManager.CurrentState.teamAttack)
+				{
+					scriptManager.removeFromOthersAttack(footballer, true);
+				}
+				else
+				{
+					scriptManager.removeFromOthersDefend(footballer, true);
+				}
+			}
+			// A random point of a script-frame figure, in field coordinates.
+			private static Coords getRandomFieldCoords(TriggersMultsManager scriptManager, Figure figure)
+			{
+				Coords point = figure.getRandomCoords(scriptManager.Random).Coords2d;
+				scriptManager.CurrentState.inverseCoords(ref point);
+				return point;
+			}
+			/// <summary>
+			/// Field coordinates moved out of a script-frame figure, straight away from its centre;
+			/// a point at the centre goes towards -X.
+			/// </summary>
+			private static Coords pushOutOfFigure(TriggersMultsManager scriptManager, Figure figure, Coords coords)
+			{
+				Coords point = coords;
+				scriptManager.CurrentState.inverseCoords(ref point);
+				Coords away = point - figure.getCenter().Coords2d;
+				float length = Geometry.calcVectorLength(away);
+				away = length > 0 ? away * (1f / length) : new Coords(-1f, 0f);
+				// The direction point lies far beyond any figure, so the segment leaves it.
+				return scriptManager.CurrentState.pushOutCoordsFromFigure(figure, coords, point + away * 200f);
+			}
+			// A positive speed is used as given; 0 or none means the average running pace.
+			private static void setSpeed(Unit unit, float speed)
+			{
+				if (speed > 0)
+				{
+					unit.setRunningSpeed(speed);
+				}
+				else
+				{
+					unit.setRunningType(RunningType.AVERAGE);
+				}
+			}
+			/// <summary>
+			/// Sends a unit to a field point in a fresh scripted state, so an earlier route of his
+			/// is dropped. The speed is set first, because setScriptedState may build a route round
+			/// the goal net from the waypoint and the running speed.
+			/// </summary>
+			private static void sendUnitTo(Unit unit, Coords waypoint, float speed)
+			{
+				unit.isScripted = true;
+				unit.waypoint = waypoint;
+				setSpeed(unit, speed);
+				unit.setScriptedState();
+			}
 			public List<DelegateParameters> functions = new List<DelegateParameters>();
 		}
     }
