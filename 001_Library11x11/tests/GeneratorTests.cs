@@ -158,7 +158,7 @@ public class GeneratorTests
     [Fact]
     public void PlayoffMatchGoesToExtraTimeAndShootoutWhenLevel()
     {
-        MatchRecord match = Generator.generatePlayoffMatch(Teams.Match(4));
+        MatchRecord match = Generator.generatePlayoffMatch(Teams.Match(3));
 
         Assert.True(match.Times.ContainsKey(TimeNumber.EXTRA_TIME));
         Assert.True(match.Times.ContainsKey(TimeNumber.PENALTY_SHOOTOUT));

@@ -1,8 +1,13 @@
+using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using Library11x11;
 using Xunit;
 
-// The rules the generation jobs rest on: autobalance, match order draws and statistics copies.
+// The rules the generation jobs rest on: autobalance, match order draws, statistics copies, the pass
+// ranking and the removal of a player from the field.
 public class RulesTests
 {
     static TimeRecord Half(Statistics start, int home, int guest)
@@ -17,6 +22,14 @@ public class RulesTests
             record.Stats.Scores.AddScoreTo(TeamType.GUEST);
         }
         return record;
+    }
+
+    const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+
+    static object Member(object target, string name)
+    {
+        FieldInfo field = target.GetType().GetField(name, Any);
+        return field != null ? field.GetValue(target) : target.GetType().GetProperty(name, Any).GetValue(target);
     }
 
     [Fact]
@@ -80,5 +93,48 @@ public class RulesTests
         Assert.Equal(2, copy.Shots.Home);
         Assert.Equal(3, source.SubstitutionsRemains.Guest);
         Assert.Equal(2, copy.SubstitutionsRemains.Guest);
+    }
+
+    [Fact]
+    public void PassRankingGivesTheSecondBestPassAtRankTwo()
+    {
+        Type decisions = typeof(Generator).GetNestedType("FootballerDecisionsSystem", BindingFlags.NonPublic);
+        Type passPoint = typeof(Generator).GetNestedType("PassPoint", BindingFlags.NonPublic);
+        FieldInfo rating = passPoint.GetField("rating", Any);
+        IList points = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(passPoint));
+        foreach (float value in new[] { 0.9f, 0.2f, 0.5f })
+        {
+            points.Add(Activator.CreateInstance(passPoint, Any, null, new object[] { value }, null));
+        }
+        Func<object, object, float, float> keepRating = (point, comrade, speed) => (float)rating.GetValue(point);
+        Delegate evaluate = Delegate.CreateDelegate(decisions.GetNestedType("EvaluatingFunction"), keepRating.Target, keepRating.Method);
+
+        Array best = (Array)decisions.GetMethod("getNBestPoints", Any).Invoke(null, new object[] { evaluate, points, 2 });
+
+        Assert.Equal(new[] { 0.9f, 0.5f }, best.Cast<object>().Select(point => (float)rating.GetValue(point)));
+    }
+
+    [Fact]
+    public void RemovingAPlayerRenumbersTheOnFieldPositionHePlayed()
+    {
+        Generator.init();
+        // The natural left back plays as the third centre back.
+        MatchOrder matchOrder = Teams.Match(1);
+        List<Footballer> firstTeam = matchOrder.OrderHome.FirstTeam;
+        firstTeam[2].CurrentPositionOnField = Positions.CD_1_3;
+        firstTeam[3].CurrentPositionOnField = Positions.CD_2_3;
+        firstTeam[1].CurrentPositionOnField = Positions.CD_3_3;
+        object generator = Activator.CreateInstance(typeof(Generator).GetNestedType("TimeGenerator", BindingFlags.NonPublic),
+            Any, null, new object[] { matchOrder, null, false }, null);
+        generator.GetType().GetMethod("setMatchBeforeMultGenerating", Any).Invoke(generator, new object[] { matchOrder });
+        object team = Member(Member(generator, "CurrentState"), "teamHome");
+        IList onField = (IList)Member(team, "footballersOnField");
+        object leftBack = onField.Cast<object>().Single(f => Member(f, "footballer") == firstTeam[1]);
+
+        team.GetType().GetMethod("removeFootballer", Any).Invoke(team, new[] { leftBack });
+
+        Assert.Equal(new[] { Positions.CD_1_2, Positions.CD_2_2 }, onField.Cast<object>()
+            .Where(f => Member(f, "footballer") == firstTeam[2] || Member(f, "footballer") == firstTeam[3])
+            .Select(f => (Positions)Member(f, "position")));
     }
 }

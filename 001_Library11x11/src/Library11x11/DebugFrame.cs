@@ -84,6 +84,7 @@ namespace Library11x11
 			this.segments = source.segments;
 			this.openingPoints = source.openingPoints;
 			this.debugLines = source.debugLines;
+			this.triggersRun = source.triggersRun;
 		}
 		
 		public List<FootballerDebugInfo> TeamsDebugInfo

@@ -766,9 +766,9 @@ namespace Library11x11
                             _unit.waypoint = _route[_currentWaypoint].Second;
                         
                         // When the route was cut at the mesh, the switch to intercept is deferred.
-                        // It happens only on a stop where the original waypoint was reachable.
+                        // It happens only when the last leg starts and its waypoint was reachable.
                         bool routeChanged = checkCollisionsWithMesh();
-                        if(!routeChanged && _interceptBallRoute)
+                        if(!routeChanged && _interceptBallRoute && _currentWaypoint == _route.Count - 1)
                             _unit.setState(new InterceptBallState(_generator, _unit));
                     }
                 }
@@ -950,7 +950,7 @@ namespace Library11x11
                         }
                     // When play is stopped and the unit or its target is outside the field, it
                     // must route around the goal mesh. The route is handed to RoutedState with
-                    // interceptBallRoute set, so interception resumes after the last leg.
+                    // interceptBallRoute set, so interception resumes on the last leg.
                     if (!_generator.CurrentState.matchIsRunning && (
                         Geometry.isCoordsOutOfField(_unit.coords) || Geometry.isCoordsOutOfField(_unit.waypoint)))
                     {

@@ -949,7 +949,7 @@ namespace Library11x11
                 if (_cornerList.Contains(footballer)) _cornerList.Remove(footballer);
                 if (_penaltyList.Contains(footballer)) _penaltyList.Remove(footballer);
                 setRoleToOtherPlayer(footballer);
-                updateFootballersPositionOnField(footballer.footballer.Position);
+                updateFootballersPositionOnField(Position.GetPrimaryPosition(footballer.position));
                 teamLogic.removeFootballerFromLine(footballer);
                 teamLogic.sortRolesByDefendYCoords();
             }

@@ -1016,7 +1016,7 @@ namespace Library11x11
                     if (interceptor.shockCount == 0)
                     {
                         // The ball is stopped where this frame's path enters a circle of radius
-                        // 0.6 around the interceptor.
+                        // 0.6 around the interceptor, the crossing nearer to where the ball starts.
                         List<Coords> intersections = Geometry.getCircleAndSegmentIntersection(coords.Coords2d, _physicCoords.Coords2d, interceptor.coords, 0.6f);
                         if (intersections.Count > 0)
                         {
@@ -1024,9 +1024,9 @@ namespace Library11x11
                                 _physicCoords.Coords2d = intersections[0];
                             else
                             {
-                                float firstDist = Geometry.calcDistanceToCompare(interceptor.coords, intersections[0]);
-                                float secondDist = Geometry.calcDistanceToCompare(interceptor.coords, intersections[1]);
-                                if (firstDist > secondDist)
+                                float firstDist = Geometry.calcDistanceToCompare(coords.Coords2d, intersections[0]);
+                                float secondDist = Geometry.calcDistanceToCompare(coords.Coords2d, intersections[1]);
+                                if (firstDist < secondDist)
                                     _physicCoords.Coords2d = intersections[0];
                                 else
                                     _physicCoords.Coords2d = intersections[1];

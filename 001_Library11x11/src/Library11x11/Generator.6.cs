@@ -410,6 +410,8 @@ namespace Library11x11
                 _generator.EventSystem.handleBallEvent(GameEventType.PASS);
 
                 Coords target2d = passDecision.PassPoint.coords;
+                // The receiver is set before the inaccuracy check, which spares passes to the goalkeeper.
+                _generator.CurrentState.ball.passToUnit = passDecision.ComradeToPass;
 
                 // Half the time a playmaker's pass goes exactly to the point, with no inaccuracy,
                 // but never while a scripted trigger runs.
@@ -438,8 +440,6 @@ namespace Library11x11
                 passDecision.ComradeToPass.setInterceptorState(receiving: true);
                 // Clearing the receiver's shock lets the receiver move toward the ball at once.
                 passDecision.ComradeToPass.shockCount = 0;
-
-                _generator.CurrentState.ball.passToUnit = passDecision.ComradeToPass;
 
                 if (opponent != null)
                 {

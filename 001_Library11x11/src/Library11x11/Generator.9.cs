@@ -238,9 +238,9 @@ namespace Library11x11
 						// IsTeamAttack holds. Otherwise the whole case is a no-op.
 						if (scriptManager.CurrentState.IsTeamAttack){
 							FootballerOnField footballerOnField = scriptManager.getFootballerByName(args[1]);
+							if (footballerOnField == null){break;}
 							// Yellow cards also add the player to WarnedFootballers. Red cards
-							// only bump the counter. The name lookup result is used without a null
-							// check.
+							// only bump the counter.
 							scriptManager.Generator.TimeRecord.Stats.WarnedFootballers.Add(footballerOnField.footballer);
 							scriptManager.Generator.TimeRecord.Stats.YellowCards.AddScoreTo(footballerOnField.team.order.TeamType);
 							
@@ -261,6 +261,7 @@ namespace Library11x11
 					case MultFunctionsEnum.RedCard:
 						if (scriptManager.CurrentState.IsTeamAttack){
 							FootballerOnField footballerOnField = scriptManager.getFootballerByName(args[1]);							
+							if (footballerOnField == null){break;}
 							
 							GameEvent eventGame = new GameEvent(GameEventType.RED_CARD, 
 																scriptManager.CurrentState.getCurrentMatchMinute(), 
@@ -424,6 +425,7 @@ namespace Library11x11
 			/// </summary>
 			public static void RemovePlayer(TriggersMultsManager scriptManager, params MultFunctionParameters[] args){
 				FootballerOnField footballer = scriptManager.getFootballerByName(args[0]);
+				if (footballer == null){return;}
 				scriptManager.CurrentState.removedFootballers.Add(footballer);
 				footballer.team.removeFootballer(footballer);				
 			}

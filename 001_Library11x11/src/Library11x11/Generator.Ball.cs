@@ -609,7 +609,7 @@ namespace Library11x11 {
 
             public void setNewSpeedAndAngles(float beta, float gamma, float newSpeed) {
                 var newSpeedX = newSpeed * (float)(Math.Cos(gamma) * Math.Cos(beta));
-                var newSpeedY = newSpeed * (float)Math.Sin(gamma);
+                var newSpeedY = newSpeed * (float)(Math.Sin(gamma) * Math.Cos(beta));
                 var newSpeedZ = newSpeed * (float)Math.Sin(beta);
                 speed.X = newSpeedX;
                 speed.Y = newSpeedY;
@@ -695,9 +695,8 @@ namespace Library11x11 {
             }
 
             public bool isZeroSpeed() {
-                // This tests the sum of the components, not the length. Opposite components that
-                // cancel also count as zero.
-                var sum = speed.X + speed.Y + speed.Z;
+                // This tests the sum of the component sizes, so only a ball at rest counts as zero.
+                var sum = Geometry.abs(speed.X) + Geometry.abs(speed.Y) + Geometry.abs(speed.Z);
                 if (Geometry.abs(sum) < 0.0003f) {
                     return true;
                 }

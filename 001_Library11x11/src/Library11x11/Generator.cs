@@ -747,9 +747,9 @@ namespace Library11x11
             }
 
             /// <summary>
-            /// Keeps the top N ratings in descending order by insertion. Every slot starts as the
-            /// first point, so with fewer points than N the remaining slots repeat a point. A
-            /// strict greater-than keeps the earlier point on equal ratings.
+            /// Keeps the top N ratings in descending order by insertion. Slots start empty, and
+            /// with fewer points than N the remaining slots repeat the first point. A strict
+            /// greater-than keeps the earlier point on equal ratings.
             /// </summary>
             private static PassPoint[] getNBestPoints(EvaluatingFunction evaluatingFunction, List<PassPoint> sortedCuttedPassPoints, int numberOfPassRating)
             {
@@ -759,10 +759,6 @@ namespace Library11x11
                 }
 
                 PassPoint[] bestPasses = new PassPoint[numberOfPassRating];
-                for (int n = 0; n < numberOfPassRating; n++)
-                {
-                    bestPasses[n] = sortedCuttedPassPoints[0];
-                }
                 foreach (PassPoint point in sortedCuttedPassPoints)
                 {
                     // The rating is written back into the PassPoint, and that value is what
@@ -770,7 +766,7 @@ namespace Library11x11
                     point.rating = evaluatingFunction(point, point.comradeToPass, point.passSpeed);
                     for (int j = 0; j < numberOfPassRating; j++)
                     {
-                        if (point.rating > bestPasses[j].rating)
+                        if (bestPasses[j] == null || point.rating > bestPasses[j].rating)
                         {
                             for (int k = numberOfPassRating - 1; k > j; k--)
                             {
@@ -780,6 +776,11 @@ namespace Library11x11
                             break;
                         }
                     }
+                }
+                for (int n = 0; n < numberOfPassRating; n++)
+                {
+                    if (bestPasses[n] == null)
+                        bestPasses[n] = sortedCuttedPassPoints[0];
                 }
 
                 return bestPasses;
