@@ -6,6 +6,8 @@ using Library11x11;
 using Xunit;
 
 // One test a job of Generator's public API, on the two sample teams of the example.
+// Generator.init is not thread-safe, so both test classes share one collection and never run at once.
+[Collection("Generator")]
 public class GeneratorTests
 {
     public GeneratorTests()

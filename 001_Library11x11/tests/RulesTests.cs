@@ -8,6 +8,7 @@ using Xunit;
 
 // The rules the generation jobs rest on: autobalance, match order draws, statistics copies, the pass
 // ranking and the removal of a player from the field.
+[Collection("Generator")]
 public class RulesTests
 {
     static TimeRecord Half(Statistics start, int home, int guest)
