@@ -272,8 +272,8 @@ namespace Library11x11
 
             internal static object getDefendGoalkeeperCanSave(TimeGenerator generator)
             {
-                bool b = generator.CurrentState.teamAttack.enemyTeam.isGoalkeeperCanSave();
-                return b == true ? 1.0 : 0.0;
+                bool canSave = generator.CurrentState.teamAttack.enemyTeam.isGoalkeeperCanSave();
+                return canSave == true ? 1.0 : 0.0;
             }
 
             internal static object getDefenderCanSave(TimeGenerator generator)
@@ -293,8 +293,8 @@ namespace Library11x11
             /// </summary>
             internal static object getIsOwnGoal(TimeGenerator generator)
             {
-                bool b = getScoredPlayer(generator).team != generator.CurrentState.teamAttack;
-                if (b == true)
+                bool isOwnGoal = getScoredPlayer(generator).team != generator.CurrentState.teamAttack;
+                if (isOwnGoal == true)
                 {
                     return 1.0;
                 }
@@ -642,14 +642,14 @@ namespace Library11x11
             {
                 // The arguments must already be boxed doubles, since unboxing to double fails on
                 // any other type. They are narrowed to float for the formula.
-                double x1 = (double)objects[0];
-                double k1 = (double)objects[1];
+                double p0 = (double)objects[0];
+                double p10 = (double)objects[1];
 
-                double k2 = (double)objects[2];
-                double x2 = (double)objects[3];
-                double c = (double)objects[4];
+                double p_minus_10 = (double)objects[2];
+                double value1 = (double)objects[3];
+                double value2 = (double)objects[4];
 
-                double p = calcMagicProbabilityFormula((float)x1, (float)k1, (float)k2, (float)x2, (float)c);
+                double p = calcMagicProbabilityFormula((float)p0, (float)p10, (float)p_minus_10, (float)value1, (float)value2);
                 return p;
             }
 
