@@ -92,9 +92,9 @@ namespace Library11x11
                 // instead of a direct capture.
                 if (homeCanCapture && guestCanCapture)
                 {//"Struggle"
-                    Footballer stealedFootballer = teamAttack.closestToBall.footballer;
+                    Footballer attackerBeforeStruggle = teamAttack.closestToBall.footballer;
                     _generator.ScriptManager.startTriggerAndIterate(Configuration.CommonTriggers.struggleTrigger);
-                    _generator.EventSystem.handleStruggleEvent(stealedFootballer.TeamType, stealedFootballer,
+                    _generator.EventSystem.handleStruggleEvent(attackerBeforeStruggle.TeamType, attackerBeforeStruggle,
                         _generator.CurrentState.teamAttack.closestToBall.footballer);
                 }
                 else if (homeCanCapture || guestCanCapture)
@@ -165,14 +165,14 @@ namespace Library11x11
                 // The home flag is set when the home score in CurrentFrame is higher than the
                 // guest score in Stats plus the guest's remaining kicks. For example, 3 > 1 + 1
                 // gives true. The guest flag mirrors this with the two sides swapped.
-                bool homeLose = _generator.CurrentFrame.scores.Home > guestShootoutLeft + _generator.TimeRecord.Stats.Scores.Guest;
-                bool guestlose = _generator.CurrentFrame.scores.Guest > homeShootoutLeft + _generator.TimeRecord.Stats.Scores.Home;
-                if(homeLose || guestlose)
+                bool homeWins = _generator.CurrentFrame.scores.Home > guestShootoutLeft + _generator.TimeRecord.Stats.Scores.Guest;
+                bool guestWins = _generator.CurrentFrame.scores.Guest > homeShootoutLeft + _generator.TimeRecord.Stats.Scores.Home;
+                if(homeWins || guestWins)
                 {
                     // When this is decided, teamAttack becomes home if the home flag is set and
                     // guest otherwise. The end trigger is then started with that team as the
                     // attacking side.
-                    teamAttack = homeLose ? teamHome : teamGuest;
+                    teamAttack = homeWins ? teamHome : teamGuest;
                     _generator.ScriptManager.startTrigger(Configuration.CommonTriggers.penaltyShootoutEndTrigger);
                     return true;
                 }
@@ -402,21 +402,21 @@ namespace Library11x11
             /// The side that lost the ball attacks and the other side defends. Everyone except the
             /// ball holder gets a slowpoke count.
             /// </summary>
-            internal void ballLoss(TeamType ballLossTeam)
+            internal void ballLoss(TeamType gainingTeamType)
             {
-                TeamOnField winlossTeam = ballLossTeam == TeamType.HOME ? _generator.CurrentState.teamHome : _generator.CurrentState.teamGuest;
-                foreach (FootballerOnField futbolist in winlossTeam.footballersOnField)
+                TeamOnField gainingTeam = gainingTeamType == TeamType.HOME ? _generator.CurrentState.teamHome : _generator.CurrentState.teamGuest;
+                foreach (FootballerOnField footballer in gainingTeam.footballersOnField)
                 {
-                    futbolist.setAttaсkingState();
-                    if (!(futbolist.State is WithBallState))
+                    footballer.setAttaсkingState();
+                    if (!(footballer.State is WithBallState))
                     {
-                        futbolist.setSlowpokeCount();
+                        footballer.setSlowpokeCount();
                     }
                 }
-                foreach (FootballerOnField futbolist in winlossTeam.enemyTeam.footballersOnField)
+                foreach (FootballerOnField footballer in gainingTeam.enemyTeam.footballersOnField)
                 {
-                    futbolist.setDefendingState();
-                    futbolist.setSlowpokeCount();
+                    footballer.setDefendingState();
+                    footballer.setSlowpokeCount();
                 }
             }
             /// <summary>
@@ -995,15 +995,15 @@ namespace Library11x11
             {
                 int maxShootingSkill = 0;
                 FootballerOnField player = null;
-                foreach (FootballerOnField futbolist in footballersOnField)
+                foreach (FootballerOnField candidate in footballersOnField)
                 {
-                    if (futbolist == footballer || futbolist == goalkeeper)
+                    if (candidate == footballer || candidate == goalkeeper)
                         continue;
-                    int shooting_croos = (int)futbolist.getCurrentSkill(Skill.SHOOTING, 0.8f);
-                    if (maxShootingSkill <= shooting_croos)
+                    int shootingSkill = (int)candidate.getCurrentSkill(Skill.SHOOTING, 0.8f);
+                    if (maxShootingSkill <= shootingSkill)
                     {
-                        maxShootingSkill = shooting_croos;
-                        player = futbolist;
+                        maxShootingSkill = shootingSkill;
+                        player = candidate;
                     }
                 }
                 return player;
@@ -1057,11 +1057,11 @@ namespace Library11x11
                     }
                 }
                 _penaltyList.Insert(0, penalty);
-                foreach (FootballerOnField futbolist in footballerOnFields)
+                foreach (FootballerOnField footballer in footballerOnFields)
                 {
-                    if (!_penaltyList.Contains(futbolist) && futbolist != goalkeeper)
+                    if (!_penaltyList.Contains(footballer) && footballer != goalkeeper)
                     {
-                        _penaltyList.Add(futbolist);
+                        _penaltyList.Add(footballer);
                     }
                 }
                 _penaltyList.Add(goalkeeper);
