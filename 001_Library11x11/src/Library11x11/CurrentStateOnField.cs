@@ -130,7 +130,7 @@ namespace Library11x11
                         // others, so they need an attacking team to be set.
                         return teamAttack.getCornerExecutor();
                     case MultFunctionsEnum.StandartsPlayer:
-                        return teamAttack.standarts;
+                        return teamAttack.freeKickTaker;
                     case MultFunctionsEnum.PenaltyPlayer:
                         return teamAttack.penalty;
                     case MultFunctionsEnum.TacklingPlayer:
@@ -358,7 +358,7 @@ namespace Library11x11
 
             internal static FootballerOnField getStandartsPlayer(TimeGenerator generator)
             {
-                return generator.CurrentState.teamAttack.standarts;
+                return generator.CurrentState.teamAttack.freeKickTaker;
             }
 
             internal static FootballerOnField getTacklingPlayer(TimeGenerator generator)

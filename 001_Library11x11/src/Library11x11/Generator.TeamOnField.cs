@@ -584,7 +584,7 @@ namespace Library11x11
             public FootballerOnField rightCorner;
             public FootballerOnField leftCorner;
             public FootballerOnField penalty;
-            public FootballerOnField standarts;
+            public FootballerOnField freeKickTaker;
             private List<FootballerOnField> _cornerList;
             private List<FootballerOnField> _freeKickList;
             private List<FootballerOnField> _penaltyList;
@@ -662,14 +662,14 @@ namespace Library11x11
                 }
                 if (order.FreeKickList.Count == 0)
                 {
-                    standarts = captain;
+                    freeKickTaker = captain;
                 }
                 else
                 {
                     foreach (Footballer footballer in order.FreeKickList)
                     {
                         FootballerOnField rolePlayer = footballersOnField.Find(f => f.footballer == footballer);
-                        if (standarts == null) standarts = rolePlayer;
+                        if (freeKickTaker == null) freeKickTaker = rolePlayer;
                         else _freeKickList.Add(rolePlayer);
                     }
                 }
@@ -963,9 +963,9 @@ namespace Library11x11
                     	_cornerList.RemoveAt(0);
                 	}
                 }
-                if (standarts == footballer && _freeKickList.Count>0)
+                if (freeKickTaker == footballer && _freeKickList.Count>0)
                 {	
-                    standarts = _freeKickList[0];
+                    freeKickTaker = _freeKickList[0];
                     _freeKickList.RemoveAt(0);
                 }
                 if (penalty == footballer && _penaltyList.Count>0)
@@ -988,8 +988,8 @@ namespace Library11x11
                     leftCorner = newRolePlayer;
                 if (penalty == footballer)
                     penalty = newRolePlayer;
-                if (standarts == footballer)
-                    standarts = newRolePlayer;
+                if (freeKickTaker == footballer)
+                    freeKickTaker = newRolePlayer;
             }
             private FootballerOnField getBestRolePlayer(FootballerOnField footballer)
             {
