@@ -263,8 +263,8 @@ namespace Library11x11
                 // the interceptor.
                 if (_generator.CurrentState.ball.IsScripted)
                 {
-                    int trajectoryLenght = _generator.CurrentState.ball.Trajectory.Count;
-                    Coords receiverPosition = _generator.CurrentState.ball.Trajectory[trajectoryLenght - 1].point.Coords2d;
+                    int trajectoryLength = _generator.CurrentState.ball.Trajectory.Count;
+                    Coords receiverPosition = _generator.CurrentState.ball.Trajectory[trajectoryLength - 1].point.Coords2d;
                     interceptor = Geometry.getNearestFootballerTo(footballersOnField, receiverPosition, true);
                     if (interceptor != null)
                         interceptor.setInterceptorState(false);
@@ -276,7 +276,7 @@ namespace Library11x11
                 foreach (FootballerOnField footballer in footballersOnField)
                 {
                     float footToPointSpeed = footballer.getSpeedByRunningType(RunningType.AVERAGE);
-                    float footballTimeToPoint = Geometry.getInterceptTime(
+                    float footballerTimeToPoint = Geometry.getInterceptTime(
                         _generator.CurrentState.ball.PhysicCoords.Coords2d,
                         _generator.CurrentState.ball.PhysicCoords.Coords2d + _generator.CurrentState.ball.speed.Coords2d,
                         _generator.CurrentState.ball.getSpeedXY(),
@@ -287,14 +287,14 @@ namespace Library11x11
                     // they would reach the ball no later than the enemy interceptor. When the
                     // enemy has no interceptor, that time is float.MaxValue, so the goalkeeper is
                     // never filtered out.
-                    if (footballTimeToPoint < minimalInterceptTime && footballTimeToPoint > 0)
+                    if (footballerTimeToPoint < minimalInterceptTime && footballerTimeToPoint > 0)
                     {
                         if (footballer is Goalkeeper)
                         {
-                            if (footballTimeToPoint > interceptTime)
+                            if (footballerTimeToPoint > interceptTime)
                                 continue;
                         }
-                        minimalInterceptTime = footballTimeToPoint;
+                        minimalInterceptTime = footballerTimeToPoint;
                         interceptor = footballer;
                     }
                 }
@@ -437,19 +437,19 @@ namespace Library11x11
                 // The goal mouth is narrowed by 0.6 at each post and then mirrored to this team's
                 // side by inverseX. The keeper can save when standing inside the triangle formed
                 // by the ball and the two narrowed posts.
-                Coords littlerBottomPostCoords = Configuration.TOP_POST_COORDS;
-                littlerBottomPostCoords.Y += 0.6f;
-                Coords onehundredThirtyBottomPostCoords = Configuration.BOTTOM_POST_COORDS;
-                onehundredThirtyBottomPostCoords.Y -= 0.6f;
+                Coords widenedTopPostCoords = Configuration.TOP_POST_COORDS;
+                widenedTopPostCoords.Y += 0.6f;
+                Coords widenedBottomPostCoords = Configuration.BOTTOM_POST_COORDS;
+                widenedBottomPostCoords.Y -= 0.6f;
 
 
-                _generator.CurrentState.inverseX(ref littlerBottomPostCoords.X);
-                _generator.CurrentState.inverseX(ref onehundredThirtyBottomPostCoords.X);
+                _generator.CurrentState.inverseX(ref widenedTopPostCoords.X);
+                _generator.CurrentState.inverseX(ref widenedBottomPostCoords.X);
                 return (Geometry.isPointInTriangle(
                                     goalkeeper.coords,
                                     _generator.CurrentState.ball.PhysicCoords.Coords2d,
-                                    littlerBottomPostCoords,
-                                    onehundredThirtyBottomPostCoords)
+                                    widenedTopPostCoords,
+                                    widenedBottomPostCoords)
                 );
             }
 
@@ -459,13 +459,13 @@ namespace Library11x11
                 // Same narrowed posts as isGoalkeeperCanSave. Here the ball's apex is pushed 7.5
                 // further along the line from the goal-line point at Y=0, which widens the danger
                 // triangle.
-                Coords littlerBottomPostCoords = Configuration.TOP_POST_COORDS;
-                littlerBottomPostCoords.Y += 0.6f;
-                Coords onehundredThirtyBottomPostCoords = Configuration.BOTTOM_POST_COORDS;
-                onehundredThirtyBottomPostCoords.Y -= 0.6f;
+                Coords widenedTopPostCoords = Configuration.TOP_POST_COORDS;
+                widenedTopPostCoords.Y += 0.6f;
+                Coords widenedBottomPostCoords = Configuration.BOTTOM_POST_COORDS;
+                widenedBottomPostCoords.Y -= 0.6f;
 
-                _generator.CurrentState.inverseX(ref littlerBottomPostCoords.X);
-                _generator.CurrentState.inverseX(ref onehundredThirtyBottomPostCoords.X);
+                _generator.CurrentState.inverseX(ref widenedTopPostCoords.X);
+                _generator.CurrentState.inverseX(ref widenedBottomPostCoords.X);
 
                 List<FootballerOnField> result = new List<FootballerOnField>();
                 foreach (FootballerOnField footballer in footballersOnField)
@@ -473,7 +473,7 @@ namespace Library11x11
                     if (footballer == goalkeeper)
                         continue;
                     Coords belowCoords = new Coords(
-                        littlerBottomPostCoords.X,
+                        widenedTopPostCoords.X,
                         0
                         );
                     Coords3d ballPhysCoords = _generator.CurrentState.ball.PhysicCoords;
@@ -485,7 +485,7 @@ namespace Library11x11
                         Geometry.isPointInTriangle(
                                     footballer.coords,
                                     deeperCoords,
-                                    littlerBottomPostCoords, onehundredThirtyBottomPostCoords)
+                                    widenedTopPostCoords, widenedBottomPostCoords)
                         )
                         result.Add(footballer);
                 }
@@ -578,16 +578,16 @@ namespace Library11x11
                 // Players whose raw skill is 0 are left out of both the sum and the count. The
                 // integer sum is cast to float before dividing.
                 int result = 0;
-                int c = 0;
+                int count = 0;
                 foreach (FootballerOnField footballer in footballersOnField)
                 {
                     int curParam = footballer.footballer.getSkill(skill);
                     if (curParam == 0)
                         continue;
                     result += curParam;
-                    c++;
+                    count++;
                 }
-                return (float)result / c;
+                return (float)result / count;
             }
 
             // Средний уровень параметра навыка у футболистов команды по актуальному значению
@@ -596,16 +596,16 @@ namespace Library11x11
                 // The zero filter uses the raw skill, but the current skill value computed with a
                 // 0.8 factor is what gets averaged.
                 float result = 0f;
-                int c = 0;
+                int count = 0;
                 foreach (FootballerOnField footballer in footballersOnField)
                 {
                     int curParam = footballer.footballer.getSkill(skill);
                     if (curParam == 0)
                         continue;
                     result += footballer.getCurrentSkill(skill, 0.8f);
-                    c++;
+                    count++;
                 }
-                return result / c;
+                return result / count;
             }
         }
 
@@ -965,7 +965,7 @@ namespace Library11x11
                     nextPhysCoords.Z = curCoords.Z + newSpeed.Z + Generator.Ball.gravity / 2f;
                     // newSpeed is passed by value, so the scaling in the rebound branch changes
                     // only the local copy and not the caller's speed.
-                    checkNextPhysCoordsForColisions(curCoords, newSpeed, ref nextPhysCoords);
+                    checkNextPhysCoordsForCollisions(curCoords, newSpeed, ref nextPhysCoords);
                 }
                 return nextPhysCoords;
             }
@@ -974,7 +974,7 @@ namespace Library11x11
             /// <summary>
             ///  Координаты следующей точки, в которой можно будет совершить столкновение с землёй на следующем кадре
             /// </summary>
-            private void checkNextPhysCoordsForColisions(Coords3d curCoords, Coords3d newSpeed, ref Coords3d nextCoords)
+            private void checkNextPhysCoordsForCollisions(Coords3d curCoords, Coords3d newSpeed, ref Coords3d nextCoords)
             {
                 Coords3d collisionCoords = new Coords3d();
                 float collisionFrameTime = 0f;
