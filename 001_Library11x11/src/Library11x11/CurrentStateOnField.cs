@@ -649,8 +649,7 @@ namespace Library11x11
                 double value1 = (double)objects[3];
                 double value2 = (double)objects[4];
 
-                double p = calcMagicProbabilityFormula((float)p0, (float)p10, (float)p_minus_10, (float)value1, (float)value2);
-                return p;
+                return calcMagicProbabilityFormula((float)p0, (float)p10, (float)p_minus_10, (float)value1, (float)value2);
             }
 
             internal static object getIsTeammateToLastPass(TimeGenerator generator)
