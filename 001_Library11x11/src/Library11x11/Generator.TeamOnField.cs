@@ -302,16 +302,13 @@ namespace Library11x11
                         decisecondsForSteps += 4;
                     }
                     gameDeciseconds += decisecondsForSteps;
-                    FootballerOnField unit;
-                    foreach (FootballerOnField item in teamHome.footballersOnField)
+                    foreach (FootballerOnField footballer in teamHome.footballersOnField)
                     {
-                        unit = item as FootballerOnField;
-                        unit.decisecondsOnField += decisecondsForSteps;
+                        footballer.decisecondsOnField += decisecondsForSteps;
                     }
-                    foreach (FootballerOnField item in teamGuest.footballersOnField)
+                    foreach (FootballerOnField footballer in teamGuest.footballersOnField)
                     {
-                        unit = item as FootballerOnField;
-                        unit.decisecondsOnField += decisecondsForSteps;
+                        footballer.decisecondsOnField += decisecondsForSteps;
                     }
                 }
             }
