@@ -219,12 +219,12 @@ namespace Library11x11
             {
                 // Minutes are counted from 1 and offset by the time's start minute. For example,
                 // 3600 deciseconds in a time beginning at minute 45 gives 45 + 6 + 1 = 52.
-                return (byte)(TimeType.getBeginMinute(_generator.TimeRecord.TimeNumber) + Math.Truncate((double)(gameDeciseconds / 600)) + 1);
+                return (byte)(TimeType.getBeginMinute(_generator.TimeRecord.TimeNumber) + Math.Truncate((double)(gameDeciseconds / Configuration.DECISECONDS_IN_VIRTUAL_MINUTE)) + 1);
             }
 
             internal byte getCurrentTimeMinute()
             {
-                return (byte)(Math.Truncate((double)(gameDeciseconds / 600)) + 1);
+                return (byte)(Math.Truncate((double)(gameDeciseconds / Configuration.DECISECONDS_IN_VIRTUAL_MINUTE)) + 1);
             }
 
             /// <summary>
@@ -237,13 +237,13 @@ namespace Library11x11
                 {
                     return (double)Geometry.calcDistance(
                         generator.CurrentState.ball.coords.Coords2d,
-                        new Coords(52.5f, 0f));
+                        new Coords(Configuration.FIELD_WIDTH, 0f));
                 }
                 else if (generator.CurrentState.teamAttack == generator.CurrentState.TeamLeft.enemyTeam)
                 {
                     return (double)Geometry.calcDistance(
                         generator.CurrentState.ball.coords.Coords2d,
-                        new Coords(-52.5f, 0f));
+                        new Coords(-Configuration.FIELD_WIDTH, 0f));
                 }
                 return 0.0;
             }

@@ -207,7 +207,7 @@ namespace Library11x11
                     // INTERCEPTOR_MASTER runs 1.4 times the AVERAGE running speed toward the
                     // reception point.
                     if (result.First.footballer.Perks.Contains(Perk.INTERCEPTOR_MASTER))
-                        result.First.setRunningSpeed(Configuration.RunningTypeSpeeds[RunningType.AVERAGE] * 1.4f);
+                        result.First.setRunningSpeed(Configuration.RunningTypeSpeeds[RunningType.AVERAGE] * Configuration.INTERCEPTOR_MASTER_PERK_SPEED_RATIO);
                 } else
                 {
                     setParallelInterceptorFootballer();
@@ -328,7 +328,7 @@ namespace Library11x11
                     // findScriptedBallReceiver passes false.
                     if (footballer.footballer.Perks.Contains(Perk.INTERCEPTOR_MASTER) && isPassInterceptor)
                     {
-                        footToBallSpeed *= 1.4f;
+                        footToBallSpeed *= Configuration.INTERCEPTOR_MASTER_PERK_SPEED_RATIO;
                     }
                     if (distToCompare <= footToBallSpeed * footToBallSpeed + 0.6f)
                     {
@@ -746,7 +746,7 @@ namespace Library11x11
                 } else if(controlType == BallControlType.HAND)
                 {
                     // A ball held in hand sits at height 1.2 with no spin.
-                    _physicCoords.Z = 1.2f;
+                    _physicCoords.Z = Configuration.FOOTBALLER_HANDS_HEIGHT;
                     spin.X = spin.Y = spin.Z = 0f;
                 }
                 _physicCoords.X += speed.X;
@@ -1006,7 +1006,7 @@ namespace Library11x11
             private bool isFootballerOnWay(TeamOnField team)
             {
                 // Balls higher than 1.8 at either end of the step pass over players.
-                if (coords.Z > 1.8f || _physicCoords.Z > 1.8f)
+                if (coords.Z > Configuration.FOOTBALLER_HEIGHT || _physicCoords.Z > Configuration.FOOTBALLER_HEIGHT)
                     return false;
 
                 FootballerOnField interceptor = team.footballersOnField.Find(f => f.State is InterceptBallState);
@@ -1017,7 +1017,7 @@ namespace Library11x11
                     {
                         // The ball is stopped where this frame's path enters a circle of radius
                         // 0.6 around the interceptor, the crossing nearer to where the ball starts.
-                        List<Coords> intersections = Geometry.getCircleAndSegmentIntersection(coords.Coords2d, _physicCoords.Coords2d, interceptor.coords, 0.6f);
+                        List<Coords> intersections = Geometry.getCircleAndSegmentIntersection(coords.Coords2d, _physicCoords.Coords2d, interceptor.coords, Configuration.ACTION_RADIUS);
                         if (intersections.Count > 0)
                         {
                             if (intersections.Count == 1)
@@ -1109,7 +1109,7 @@ namespace Library11x11
                     storedCoords.Coords2d = crossPoint.Value;
                     // The restart spot is the crossing point with Y scaled by 5% and Z set to 0.
                     // For example, Y=30 becomes 31.5.
-                    storedCoords.Y *= 1.05f;
+                    storedCoords.Y *= Configuration.OUT_COORDS_Y_RATIO;
                     storedCoords.Z = 0;
                     startOut();
                     return true;

@@ -302,7 +302,7 @@ namespace Library11x11
 				// between neighbouring lines, and the front line reaches DistanceBetweenLines past
 				// its own depth.
 				float fromX = _team == _generator.CurrentState.TeamLeft ?
-					-52.5f : 52.5f;
+					-Configuration.FIELD_WIDTH : Configuration.FIELD_WIDTH;
 				int count = _lineLogics.Count;
 				for (int i = 0; i < count; i++)
 				{
@@ -391,7 +391,7 @@ namespace Library11x11
 						float curInterceptionTime =
 							Geometry.getInterceptTime(ballOwner.coords,
 							Geometry.getNearestPointInDefendingGates(ballOwner.coords,
-							_generator.CurrentState, 3.66f), ballOwner.
+							_generator.CurrentState, Configuration.POST_Y), ballOwner.
 							getSpeedByRunningType(RunningType.WITH_BALL),
 							fieldFootballer.coords,
 							fieldFootballer.getSpeedByRunningType(

@@ -210,7 +210,7 @@ namespace Library11x11
                 // Game time is kept in deciseconds, 600 per minute; a 45-minute period reaches its
                 // nominal end at 27000. Added minutes are granted only once, guarded by
                 // IsTimeCompensated.
-                if(gameDeciseconds >= TimeType.getTimeDurationInMinutes(timeRecord.TimeNumber) * 600 && !timeRecord.IsTimeCompensated)
+                if(gameDeciseconds >= TimeType.getTimeDurationInMinutes(timeRecord.TimeNumber) * Configuration.DECISECONDS_IN_VIRTUAL_MINUTE && !timeRecord.IsTimeCompensated)
                 {
                     timeRecord.addCompensateMinutes();
                 }
@@ -227,7 +227,7 @@ namespace Library11x11
                     if (firstExtraTime) minutes /= 2;
                     // The timeIsRunning check makes the end-of-period actions happen once. Both
                     // flags are cleared right below, so later calls skip this block.
-                    if (gameDeciseconds >= (minutes + timeRecord.AddedMinutes) * 600 && timeIsRunning)
+                    if (gameDeciseconds >= (minutes + timeRecord.AddedMinutes) * Configuration.DECISECONDS_IN_VIRTUAL_MINUTE && timeIsRunning)
                     {
                         timeIsRunning = false;
                         matchIsRunning = false;
@@ -263,7 +263,7 @@ namespace Library11x11
             {
                 float x = ball.coords.X;
                 inverseX(ref x);
-                return x > 10;
+                return x > Configuration.DANGEROUS_DISTANCE;
             }
             /// <summary>
             /// In the second extra time the sides swap ends. TeamLeft flips, position coordinates
@@ -295,7 +295,7 @@ namespace Library11x11
                     short decisecondsForSteps = 0;
                     if (!slowMode)
                     {
-                        decisecondsForSteps += 60;
+                        decisecondsForSteps += Configuration.DECISECONDS_IN_ITERATION;
                     }
                     else
                     {
@@ -597,7 +597,7 @@ namespace Library11x11
             /// <param name="order_"> First team </param>
             public TeamOnField(TimeGenerator generator, Order order_){
                 _generator = generator;
-                if(order_.FirstTeam.Count > 11 || order_.FirstTeam.Count < 7){
+                if(order_.FirstTeam.Count > Configuration.MAX_FOOTBALLERS_IN_TEAM_ON_FIELD || order_.FirstTeam.Count < Configuration.MIN_FOOTBALLERS_IN_TEAM_ON_FIELD){
                     throw new Exception("Incorrect footballers count in first team: " + order_.FirstTeam.Count);
                 }
                 order = order_;
@@ -930,7 +930,7 @@ namespace Library11x11
             {
                 // The enemy gate point is mirrored to the side this team attacks, and the player
                 // nearest to it is returned.
-                Coords enemyGatesPosition = new Coords(52.5f, 0);
+                Coords enemyGatesPosition = new Coords(Configuration.FIELD_WIDTH, 0);
                 _generator.CurrentState.inverseX(ref enemyGatesPosition.X);
                 return getNearestFootballersTo(enemyGatesPosition, 1)[0];
             }
