@@ -244,8 +244,8 @@ namespace Library11x11
 			}
 			public override Coords3d getRandomCoords(Random random)
 			{
-				float x = (float)(x1 + random.NextFloat() * (x2 - x1));
-				float y = (float)(y1 + random.NextFloat() * (y2 - y1));
+				float x = x1 + random.NextFloat() * (x2 - x1);
+				float y = y1 + random.NextFloat() * (y2 - y1);
 				Coords3d coords = new Coords3d(x,y,0);
 				return coords;
 			}
@@ -678,19 +678,19 @@ namespace Library11x11
 				if (Geometry.abs(x2 - x1) < 0.0001f)
 				{
 					float x = x1;
-					float y = (float)(y1 + random.NextFloat() * (y2 - y1));
-					float z = (float)(z1 + random.NextFloat() * (z2 - z1));
+					float y = y1 + random.NextFloat() * (y2 - y1);
+					float z = z1 + random.NextFloat() * (z2 - z1);
 					Coords3d coords = new Coords3d(x, y, z);
 					return coords;
 				}
 				else
 				{
-					float x = (float)(x1 + random.NextFloat() * (x2 - x1));
+					float x = x1 + random.NextFloat() * (x2 - x1);
 					// Y follows X linearly so the point lies on the vertical plane; Z is drawn
 					// independently between z1 and z2.
 					float cf = (x - x1) / (x2 - x1);
 					float y = y1 + cf * (y2 - y1);
-					float z = (float)(z1 + random.NextFloat() * (z2 - z1));
+					float z = z1 + random.NextFloat() * (z2 - z1);
 					Coords3d coords = new Coords3d(x, y, z);
 					return coords;
 				}
@@ -757,14 +757,14 @@ namespace Library11x11
 				if (Geometry.abs(x2 - x1) < 0.0001f)
 				{
 					float x = x1;
-					float y = (float)(y1 + random.NextFloat() * (y2 - y1));
-					float z = (float)(z1 + random.NextFloat() * (z2 - z1));
+					float y = y1 + random.NextFloat() * (y2 - y1);
+					float z = z1 + random.NextFloat() * (z2 - z1);
 					Coords3d coords = new Coords3d(x, y, z);
 					return coords;
 				}
 				else
 				{
-					float x = (float)(x1 + random.NextFloat() * (x2 - x1));
+					float x = x1 + random.NextFloat() * (x2 - x1);
 					float cf = (x - x1) / (x2 - x1);
 					float y = y1 + cf * (y2 - y1);
 					// Unlike the vertical rectangle, Z also follows the same factor, so the point
