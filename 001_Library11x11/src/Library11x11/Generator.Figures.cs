@@ -121,8 +121,7 @@ namespace Library11x11
 			public override Coords3d getRandomCoords(Random random)
 			{
 				Coords randomCoords = Geometry.getRandomCoordsInCircle(random, x, y, r);
-				Coords3d coords = new Coords3d(randomCoords);
-				return coords;
+				return new Coords3d(randomCoords);
 			}
 			public override Coords getNearestPoint(Coords coords)
 			{
@@ -145,12 +144,10 @@ namespace Library11x11
 			}
 			public override bool isCoordsIn(Coords coords)
 			{
-				float cx = x;
-				float cy = y;
 				// Compares squared distances to avoid a square root; the test is strict, so a
 				// point exactly on the rim counts as outside.
 				return r * r > Geometry.calcDistanceToCompare(
-					new Coords(coords.X, coords.Y), new Coords(cx, cy));
+					new Coords(coords.X, coords.Y), new Coords(x, y));
 			}
 			public override Coords pushOut(Coords unitCoords, Coords directionCoords)
 			{
@@ -246,8 +243,7 @@ namespace Library11x11
 			{
 				float x = x1 + random.NextFloat() * (x2 - x1);
 				float y = y1 + random.NextFloat() * (y2 - y1);
-				Coords3d coords = new Coords3d(x,y,0);
-				return coords;
+				return new Coords3d(x,y,0);
 			}
 			public override Coords getNearestPoint(Coords coords)
 			{
@@ -557,8 +553,7 @@ namespace Library11x11
 
 			public override Coords3d getRandomCoords(Random random)
 			{
-				Coords3d coords = Geometry.getRandomCoordsInLine(random, x1,y1,x2,y2);
-				return coords;
+				return Geometry.getRandomCoordsInLine(random, x1,y1,x2,y2);
 			}
 
 			public override Coords getNearestPoint(Coords coords) 
@@ -680,8 +675,7 @@ namespace Library11x11
 					float x = x1;
 					float y = y1 + random.NextFloat() * (y2 - y1);
 					float z = z1 + random.NextFloat() * (z2 - z1);
-					Coords3d coords = new Coords3d(x, y, z);
-					return coords;
+					return new Coords3d(x, y, z);
 				}
 				else
 				{
@@ -691,8 +685,7 @@ namespace Library11x11
 					float cf = (x - x1) / (x2 - x1);
 					float y = y1 + cf * (y2 - y1);
 					float z = z1 + random.NextFloat() * (z2 - z1);
-					Coords3d coords = new Coords3d(x, y, z);
-					return coords;
+					return new Coords3d(x, y, z);
 				}
 			}
 			public override Coords getNearestPoint(Coords coords)
@@ -759,8 +752,7 @@ namespace Library11x11
 					float x = x1;
 					float y = y1 + random.NextFloat() * (y2 - y1);
 					float z = z1 + random.NextFloat() * (z2 - z1);
-					Coords3d coords = new Coords3d(x, y, z);
-					return coords;
+					return new Coords3d(x, y, z);
 				}
 				else
 				{
@@ -770,8 +762,7 @@ namespace Library11x11
 					// Unlike the vertical rectangle, Z also follows the same factor, so the point
 					// lies on the segment.
 					float z = z1 + cf * (z2 - z1);
-					Coords3d coords = new Coords3d(x, y, z);
-					return coords;
+					return new Coords3d(x, y, z);
 				}
 			}
 			public override Coords getNearestPoint(Coords coords)
