@@ -265,46 +265,46 @@ namespace Library11x11
 					y1 = y2;
 					y2 = temp;
 				}
-				Coords coords2 = new Coords(coords);
+				Coords nearestPoint = new Coords(coords);
 				// Clamps each axis on its own, so a point beyond a corner maps to that corner and
 				// a point inside comes back unchanged.
 				if (coords.X < x1)
 				{
 					if (coords.Y > y2)
 					{
-						coords2 = new Coords(x1, y2);
+						nearestPoint = new Coords(x1, y2);
 					}
 					else if (coords.Y < y1)
 					{
-						coords2 = new Coords(x1, y1);
+						nearestPoint = new Coords(x1, y1);
 					}
-					else coords2 = new Coords(x1, coords.Y);
+					else nearestPoint = new Coords(x1, coords.Y);
 				}
 				else if (x2 < coords.X)
 				{
 					if (coords.Y > y2)
 					{
-						coords2 = new Coords(x2, y2);
+						nearestPoint = new Coords(x2, y2);
 					}
 					else if (coords.Y < y1)
 					{
-						coords2 = new Coords(x2, y1);
+						nearestPoint = new Coords(x2, y1);
 					}
-					else coords2 = new Coords(x2, coords.Y);
+					else nearestPoint = new Coords(x2, coords.Y);
 				}
 				else
 				{
 					if (coords.Y > y2)
 					{
 
-						coords2 = new Coords(coords.X, y2);
+						nearestPoint = new Coords(coords.X, y2);
 					}
 					else if (coords.Y < y1)
 					{
-						coords2 = new Coords(coords.X, y1);
+						nearestPoint = new Coords(coords.X, y1);
 					}
 				}
-				return coords2;
+				return nearestPoint;
 			}
 			public override bool isCoordsIn(Coords coords)
 			{
@@ -312,27 +312,27 @@ namespace Library11x11
 				float y1 = this.y1;
 				float x2 = this.x2;
 				float y2 = this.y2;
-				bool x = false;
+				bool insideX = false;
 				// The bounds are exclusive on both axes, so a point on an edge is not inside;
 				// corner order does not matter.
 				if (x2 > x1) 
 				{
-					x = coords.X > x1 && coords.X < x2;
+					insideX = coords.X > x1 && coords.X < x2;
 				} 
 				else 
 				{
-					x = coords.X > x2 && coords.X < x1;
+					insideX = coords.X > x2 && coords.X < x1;
 				}
-				bool y = false;
+				bool insideY = false;
 				if (y2 > y1)
 				{
-					y = coords.Y > y1 && coords.Y < y2;
+					insideY = coords.Y > y1 && coords.Y < y2;
 				}
 				else
 				{
-					y = coords.Y > y2 && coords.Y < y1;
+					insideY = coords.Y > y2 && coords.Y < y1;
 				}
-				return x && y;
+				return insideX && insideY;
 			}
 			public override Coords pushOut(Coords unitCoords,
 				Coords directionCoords)
@@ -473,47 +473,47 @@ namespace Library11x11
 			{
 				// The wall length is one footballer width for each place in the largest allowed
 				// wall.
-				float minDist =
+				float wallLength =
 					Configuration.getFootballerWidth() *
 					Configuration.getMaxFootballersInWall();
 
-				float ballXarg = Geometry.abs(ballCoords.X);
-				float ballYarg = Geometry.abs(ballCoords.Y);
+				float ballAbsX = Geometry.abs(ballCoords.X);
+				float ballAbsY = Geometry.abs(ballCoords.Y);
 
 				float goalPosX = Configuration.getFieldHalfWidth();
 				
 				Coords goalCoords = new Coords(goalPosX, 0);
-				Coords? cl = Geometry.getCircleAndLineFromCenterIntersection(
-					new Coords(ballXarg, ballYarg),
+				Coords? circlePoint = Geometry.getCircleAndLineFromCenterIntersection(
+					new Coords(ballAbsX, ballAbsY),
 					goalCoords,
 					Generator.getCentralRingRadius());
 				
 				// A zero Y on the circle point means the ball is level with the goal centre, so
-				// the wall is a plain vertical segment of length minDist centred on the axis.
-				if (cl.Value.Y == 0)
+				// the wall is a plain vertical segment of length wallLength centred on the axis.
+				if (circlePoint.Value.Y == 0)
 				{
-					x1 = ballXarg + Generator.getCentralRingRadius();
-					y1 = minDist/2;
-					x2 = ballXarg + Generator.getCentralRingRadius();
-					y2 = -minDist/2;
+					x1 = ballAbsX + Generator.getCentralRingRadius();
+					y1 = wallLength/2;
+					x2 = ballAbsX + Generator.getCentralRingRadius();
+					y2 = -wallLength/2;
 				}
 				else
 				{
 					Coords? perp1 = Geometry.getLeftPerpendicularPoint(
-						ballXarg, ballYarg, cl.Value.X, cl.Value.Y);
+						ballAbsX, ballAbsY, circlePoint.Value.X, circlePoint.Value.Y);
 					Coords? perp2 = Geometry.getRightPerpendicularPoint(
-						ballXarg, ballYarg, cl.Value.X, cl.Value.Y);
+						ballAbsX, ballAbsY, circlePoint.Value.X, circlePoint.Value.Y);
 
 					// 3.66 is half the goal width; the wall ends are where lines from the ball to
 					// each post cross the perpendicular through the circle point.
 					goalCoords = new Coords(goalPosX, 3.66f);
 					Coords? p1 = Geometry.getIntersectionBetweenLines(
-						perp1.Value, perp2.Value, new Coords(ballXarg, ballYarg),
+						perp1.Value, perp2.Value, new Coords(ballAbsX, ballAbsY),
 						goalCoords);
 
 					goalCoords = new Coords(goalPosX, -3.66f);
 					Coords? p2 = Geometry.getIntersectionBetweenLines(
-						perp1.Value, perp2.Value, new Coords(ballXarg, ballYarg),
+						perp1.Value, perp2.Value, new Coords(ballAbsX, ballAbsY),
 						goalCoords);
 
 					float disX = p2.Value.X - p1.Value.X;
@@ -523,7 +523,7 @@ namespace Library11x11
 					// If the post-to-post shadow is longer than the wall can cover, the far end is
 					// pulled to 3 units from the end nearer its post; at equal distances both ends
 					// stay.
-					if (dis> minDist)
+					if (dis> wallLength)
 					{
 						disX = goalPosX - p1.Value.X;
 						disY = 3.66f - p1.Value.Y;
