@@ -506,12 +506,12 @@ namespace Library11x11
 
 					// 3.66 is half the goal width; the wall ends are where lines from the ball to
 					// each post cross the perpendicular through the circle point.
-					goalCoords = new Coords(goalPosX, 3.66f);
+					goalCoords = new Coords(goalPosX, Configuration.POST_Y);
 					Coords? p1 = Geometry.getIntersectionBetweenLines(
 						perp1.Value, perp2.Value, new Coords(ballAbsX, ballAbsY),
 						goalCoords);
 
-					goalCoords = new Coords(goalPosX, -3.66f);
+					goalCoords = new Coords(goalPosX, -Configuration.POST_Y);
 					Coords? p2 = Geometry.getIntersectionBetweenLines(
 						perp1.Value, perp2.Value, new Coords(ballAbsX, ballAbsY),
 						goalCoords);
@@ -526,10 +526,10 @@ namespace Library11x11
 					if (dis> wallLength)
 					{
 						disX = goalPosX - p1.Value.X;
-						disY = 3.66f - p1.Value.Y;
+						disY = Configuration.POST_Y - p1.Value.Y;
 						float dis1 = (float)Math.Sqrt(disX * disX + disY * disY);
 						disX = goalPosX - p2.Value.X;
-						disY = -3.66f - p2.Value.Y;
+						disY = -Configuration.POST_Y - p2.Value.Y;
 						float dis2 = (float)Math.Sqrt(disX * disX + disY * disY);
 
 						if (dis1 < dis2)
@@ -670,7 +670,7 @@ namespace Library11x11
 			{
 				// A near-zero X extent is treated as a plane along Y, which avoids dividing by the
 				// X extent below.
-				if (Geometry.abs(x2 - x1) < 0.0001f)
+				if (Geometry.abs(x2 - x1) < Configuration.EPS)
 				{
 					float x = x1;
 					float y = y1 + random.NextFloat() * (y2 - y1);
@@ -747,7 +747,7 @@ namespace Library11x11
 			}
 			public override Coords3d getRandomCoords(Random random)
 			{
-				if (Geometry.abs(x2 - x1) < 0.0001f)
+				if (Geometry.abs(x2 - x1) < Configuration.EPS)
 				{
 					float x = x1;
 					float y = y1 + random.NextFloat() * (y2 - y1);

@@ -315,7 +315,7 @@ namespace Library11x11
             internal static Coords3d getRandomCoordsInLine(Random random, float x1, float y1, float x2, float y2)
             {
                 // A near-zero X extent is drawn along Y, so the X extent is never divided by.
-                if (abs(x2 - x1) < 0.0001f)
+                if (abs(x2 - x1) < Configuration.EPS)
                 {
                     float y = y1 + random.NextFloat() * (y2 - y1);
                     return new Coords3d(x1, y, 0);
