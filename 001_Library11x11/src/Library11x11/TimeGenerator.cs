@@ -176,9 +176,9 @@ namespace Library11x11
                 // In the first extra time the clock is capped at half of that time's duration. For
                 // example, with a 30-minute duration: 30 / 2 * 600 = 9000 deciseconds, which is 15
                 // minutes.
-                if (_currentState.isFirstExtraTime(_timeRecord) && _currentState.gameDeciseconds >= TimeType.getTimeDurationInMinutes(_timeRecord.TimeNumber) / 2 * 600)
+                if (_currentState.isFirstExtraTime(_timeRecord) && _currentState.gameDeciseconds >= TimeType.getTimeDurationInMinutes(_timeRecord.TimeNumber) / 2 * Configuration.DECISECONDS_IN_VIRTUAL_MINUTE)
                 {
-                    _currentState.gameDeciseconds = TimeType.getTimeDurationInMinutes(TimeNumber.EXTRA_TIME) / 2 * 600;
+                    _currentState.gameDeciseconds = TimeType.getTimeDurationInMinutes(TimeNumber.EXTRA_TIME) / 2 * Configuration.DECISECONDS_IN_VIRTUAL_MINUTE;
                 }
 
                 // This player owns the ball
