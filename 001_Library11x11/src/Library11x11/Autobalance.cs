@@ -251,9 +251,9 @@ namespace Library11x11
             }
             // Counts become shares of ten; they sum to 1 only when timeRecords holds exactly ten
             // records.
-            outcomeProbabilities.winProbability /= 10;
-            outcomeProbabilities.loseProbability /= 10;
-            outcomeProbabilities.drawProbability /= 10;
+            outcomeProbabilities.winProbability /= GENERATION_COUNT;
+            outcomeProbabilities.loseProbability /= GENERATION_COUNT;
+            outcomeProbabilities.drawProbability /= GENERATION_COUNT;
             return outcomeProbabilities;
         }
     }
