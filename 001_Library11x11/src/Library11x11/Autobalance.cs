@@ -217,9 +217,7 @@ namespace Library11x11
             {
                 linearCoef = 1 / linearCoef;
             }
-            Single final = lessProbability + (moreProbability - lessProbability) * (linearCoef * lessProbability) / ((linearCoef * lessProbability) + (1 - moreProbability));
-
-            return final;
+            return lessProbability + (moreProbability - lessProbability) * (linearCoef * lessProbability) / ((linearCoef * lessProbability) + (1 - moreProbability));
         }
 
         private static  OutcomeProbabilities getGenerationProbabilities(List<TimeRecord> timeRecords, List<TimeRecord> winTimeRecords, List<TimeRecord> loseTimeRecords, List<TimeRecord> drawTimeRecords, Statistics stats) {
