@@ -74,18 +74,18 @@ namespace Library11x11
             List<TimeRecord> loseTimeRecords = new List<TimeRecord>();
             List<TimeRecord> drawTimeRecords = new List<TimeRecord>();
 
-            Int32 tacticDiffHome = getFinalTeamLevel(matchOrder.OrderHome);
-            Int32 tacticDiffGuest = getFinalTeamLevel(matchOrder.OrderGuest);
+            Int32 homeTeamLevel = getFinalTeamLevel(matchOrder.OrderHome);
+            Int32 guestTeamLevel = getFinalTeamLevel(matchOrder.OrderGuest);
             // Integer division happens before the conversion: 1001 + 1000 averages to 1000.
-            Single averageTeamsLevel = (tacticDiffGuest + tacticDiffHome)/2;
+            Single averageTeamsLevel = (guestTeamLevel + homeTeamLevel)/2;
 
             // tactic modificator
             Int32 tacticBonus = calcDifferenceByTactics(matchOrder.OrderHome.Tactic, matchOrder.OrderGuest.Tactic, averageTeamsLevel);
             // The bonus goes only to home; a negative value favours the guest.
-            tacticDiffHome += tacticBonus;
+            homeTeamLevel += tacticBonus;
 
             // The period type comes from the first record only.
-            OutcomeProbabilities baseOutcomeProbabilities = getOutcomeProbabilities(tacticDiffHome, tacticDiffGuest, timeRecords[0].TimeNumber);
+            OutcomeProbabilities baseOutcomeProbabilities = getOutcomeProbabilities(homeTeamLevel, guestTeamLevel, timeRecords[0].TimeNumber);
 
             // Also fills the three bucket lists that the selection below reads.
             OutcomeProbabilities generationOutcomeProbabilities =
@@ -196,9 +196,9 @@ namespace Library11x11
         /// <summary>
         /// Sums each first-team player's power at his current position; used for both sides.
         /// </summary>
-        private static Int32 getFinalTeamLevel(Order orderHome) {
+        private static Int32 getFinalTeamLevel(Order order) {
             Int32 teamLevel = 0;
-            foreach (Footballer f in orderHome.FirstTeam) {
+            foreach (Footballer f in order.FirstTeam) {
                 teamLevel += f.getPowerOnPosition(f.CurrentPositionOnField);
             }
             return teamLevel;
@@ -208,12 +208,12 @@ namespace Library11x11
         /// Moves from the smaller value towards the larger by less / (less + 1 - more). Example:
         /// 0.2 and 0.6 give 0.2 + 0.4 × 0.2 / 0.6 ≈ 0.333.
         /// </summary>
-        private static Single getFinalProbability(Single gProbability, Single aProbability)
+        private static Single getFinalProbability(Single generationProbability, Single baseProbability)
         {
             Single linearCoef = 1;
-            Single lessProbability = Math.Min(gProbability, aProbability);
-            Single moreProbability = Math.Max(gProbability, aProbability);
-            if (gProbability == moreProbability)
+            Single lessProbability = Math.Min(generationProbability, baseProbability);
+            Single moreProbability = Math.Max(generationProbability, baseProbability);
+            if (generationProbability == moreProbability)
             {
                 linearCoef = 1 / linearCoef;
             }
