@@ -55,12 +55,12 @@ namespace Hungary
                     s[k] = -1;
                 }
                 r[worker] = worker;
-                Int32 toIntervalStart = -1;
+                Int32 pathColumn = -1;
                 t[0] = worker;
-                Int32 toIntervalEnd = 1;
-                while (toIntervalEnd > 0)
+                Int32 stackSize = 1;
+                while (stackSize > 0)
                 {
-                    Int32 k = t[--toIntervalEnd];
+                    Int32 k = t[--stackSize];
                     for (Int32 l = 0; l < n; ++l)
                     {
                         // Only tight cells into unreached columns are followed; a free column ends
@@ -69,32 +69,32 @@ namespace Hungary
                         {
                             if (p[l] == -1)
                             {
-                                toIntervalStart = l;
-                                s[toIntervalStart] = k;
-                                toIntervalEnd = 0;
+                                pathColumn = l;
+                                s[pathColumn] = k;
+                                stackSize = 0;
                                 break;
                             }
                             s[l] = k;
                             r[p[l]] = l;
-                            t[toIntervalEnd++] = p[l];
+                            t[stackSize++] = p[l];
                         }
                     }
                 }
 
                 // Этап 4: определяем, есть ли улучшающая цепочка дополнения.
                 // Если существует, переворачиваем её.
-                if (toIntervalStart != -1)
+                if (pathColumn != -1)
                 {
                     // Walk back through s and r, flipping every edge on the path so each row on it
                     // gets a column.
                     while (true)
                     {
-                        Int32 j = s[toIntervalStart];
-                        f[j] = toIntervalStart;
-                        p[toIntervalStart] = j;
+                        Int32 j = s[pathColumn];
+                        f[j] = pathColumn;
+                        p[pathColumn] = j;
                         if (j == worker)
                             break;
-                        toIntervalStart = r[j];
+                        pathColumn = r[j];
                     }
                     b++;
                     continue;
