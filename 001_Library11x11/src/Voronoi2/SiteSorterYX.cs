@@ -7,16 +7,16 @@ namespace Voronoi2
         /// <summary>
         /// Orders ascending by y, then by x; equal coordinates compare as 0.
         /// </summary>
-        public int Compare(Site p1, Site p2)
+        public int Compare(Site site1, Site site2)
         {
-            Point s1 = p1.coord;
-            Point s2 = p2.coord;
+            Point point1 = site1.coord;
+            Point point2 = site2.coord;
 
 
-            if (s1.y < s2.y) return -1;
-            if (s1.y > s2.y) return 1;
-            if (s1.x < s2.x) return -1;
-            if (s1.x > s2.x) return 1;
+            if (point1.y < point2.y) return -1;
+            if (point1.y > point2.y) return 1;
+            if (point1.x < point2.x) return -1;
+            if (point1.x > point2.x) return 1;
             return 0;
         }
     }
