@@ -495,14 +495,14 @@ namespace Library11x11
 				// An argument starting with "Random" draws a new angle. Any other value keeps the
 				// ball's current beta or gamma.
 				if (args[0].stringParameter.StartsWith("Random")){
-					beta = (float)scriptManager.getRandomAngle(args[0].stringParameter);
+					beta = scriptManager.getRandomAngle(args[0].stringParameter);
 				}
 				else{
 					beta = scriptManager.CurrentState.ball.getBeta();
 				}
 				float gamma;
 				if (args[1].stringParameter.StartsWith("Random")){
-					gamma = (float)scriptManager.getRandomAngle(args[1].stringParameter);
+					gamma = scriptManager.getRandomAngle(args[1].stringParameter);
 					// Only a random gamma is inverted in Y. A kept gamma is already in field
 					// orientation.
 					scriptManager.CurrentState.inverseY(ref gamma);
@@ -510,7 +510,7 @@ namespace Library11x11
 				else{
 					gamma = scriptManager.CurrentState.ball.getGamma();
 				}
-				float zCoeficient = (float)args[2].floatParameter;
+				float zCoeficient = args[2].floatParameter;
 				scriptManager.CurrentState.ball.changeDirection(beta, gamma, zCoeficient);
 			}
 			public static void ReflectBallTo(TriggersMultsManager scriptManager, params MultFunctionParameters[] args){

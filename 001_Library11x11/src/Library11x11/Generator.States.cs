@@ -649,7 +649,7 @@ namespace Library11x11
                 // 0–89°.
                 string[] randomMinAndMax = randomString.Split(new string[] { "Random[", "; ", "]" }, StringSplitOptions.RemoveEmptyEntries);
                 float randomAngle = _generator.Random.Next(int.Parse(randomMinAndMax[0]), int.Parse(randomMinAndMax[1]));
-                return randomAngle * (float)Math.PI / (float)180f;
+                return randomAngle * (float)Math.PI / 180f;
             }
 
             internal void sendBall(MultFunctionParameters[] args, float sendSpeed, CurveType crossType)
