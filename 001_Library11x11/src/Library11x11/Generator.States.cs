@@ -1309,10 +1309,8 @@ namespace Library11x11
 
                 Coords pointOnCircleRadius = Geometry.getCircleAndLineFromCenterIntersection(ballOwner.coords, new Coords(estimatedGatesX, estimatedGatesY), tackingDistance);
                 Coords pointOnCircleOwnerSpeed = Geometry.getCircleAndLineFromCenterIntersection(ballOwner.coords + ballOwner.speed, new Coords(estimatedGatesX, estimatedGatesY), tackingDistance);
-                Coords candidate = Geometry.getWaypointToInterceptTarget(_footballer.coords, _footballer.getSpeedByRunningType(RunningType.AVERAGE),
+                return Geometry.getWaypointToInterceptTarget(_footballer.coords, _footballer.getSpeedByRunningType(RunningType.AVERAGE),
                     pointOnCircleRadius, pointOnCircleOwnerSpeed);
-
-                return candidate;
             }
         }
 
