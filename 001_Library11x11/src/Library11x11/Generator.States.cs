@@ -672,8 +672,8 @@ namespace Library11x11
                     // it, the ball flies through the air with the given curve.
                     if (args.Length == 2)
                     {
-                        int passingCount = (int)args[1].floatParameter;
-                        _generator.CurrentState.ball.sendBallWithBouncesTo(crossCoords, sendSpeed, passingCount);
+                        int bounces = (int)args[1].floatParameter;
+                        _generator.CurrentState.ball.sendBallWithBouncesTo(crossCoords, sendSpeed, bounces);
                     }
                     else
                     {
@@ -691,8 +691,8 @@ namespace Library11x11
                         _generator.CurrentState.inverseCoords(ref crossCoords);
                         if (args.Length == 2)
                         {
-                            int passingCount = (int)args[1].floatParameter;
-                            _generator.CurrentState.ball.sendBallWithBouncesTo(crossCoords, sendSpeed, passingCount);
+                            int bounces = (int)args[1].floatParameter;
+                            _generator.CurrentState.ball.sendBallWithBouncesTo(crossCoords, sendSpeed, bounces);
                         }
                         else
                         {
@@ -993,12 +993,12 @@ namespace Library11x11
             public AttackingState(TimeGenerator generator, FootballerOnField footballer)
                 : base(generator, footballer)
             {
-                float ranshavkaSize = 1.5f;
+                float scatterRadius = 1.5f;
                 Coords attackPosition = _footballer.tacticPositions.attackCoords;
                 // The offset is kept relative to the position. The same small scatter, within 1.5
                 // m, stays applied as the tactical position moves.
                 _footballer.tacticPositions.shiftFromPositionCoords = Geometry.getRandomCoordsInCircle(
-                    _generator.Random, attackPosition.X, attackPosition.Y, ranshavkaSize) - attackPosition;
+                    _generator.Random, attackPosition.X, attackPosition.Y, scatterRadius) - attackPosition;
             }
             internal override void decisionWhatToDo()
             {
@@ -1017,10 +1017,10 @@ namespace Library11x11
             {
                 footballer.removeOpponent();
 
-                float ranshavkaSize = 1.5f; 
+                float scatterRadius = 1.5f; 
                 Coords defendPosition = _footballer.tacticPositions.defendCoords;
                 _footballer.tacticPositions.shiftFromPositionCoords = Geometry.getRandomCoordsInCircle(
-                    _generator.Random, defendPosition.X, defendPosition.Y, ranshavkaSize) - defendPosition;
+                    _generator.Random, defendPosition.X, defendPosition.Y, scatterRadius) - defendPosition;
             }
 
             internal override void decisionWhatToDo()
@@ -1037,19 +1037,19 @@ namespace Library11x11
             private Coords _opponentWaypoint;
             private int _defenderSlowpokeCount = 0;
 
-            public CoveringState(TimeGenerator generator, FootballerOnField footballer, FootballerOnField covered_)
+            public CoveringState(TimeGenerator generator, FootballerOnField footballer, FootballerOnField covered)
                 : base(generator, footballer)
             {
                 //если у прикрываемого игрока уже есть оппонент, то устанавливаем состояние для прежнего оппонента - защита
-                if (covered_.opponent != null && covered_.opponent != _footballer)
+                if (covered.opponent != null && covered.opponent != _footballer)
                 {
-                    covered_.opponent.setState(new DefendingState(_generator, covered_.opponent));
+                    covered.opponent.setState(new DefendingState(_generator, covered.opponent));
                 }
 
                 footballer.removeOpponent();
-                footballer.opponent = covered_;
+                footballer.opponent = covered;
                 //устанавливаем нового оппонента
-                covered_.opponent = footballer;
+                covered.opponent = footballer;
                 
                 // This snapshot is compared each step to detect when the attacker picks a new
                 // target.
@@ -1110,14 +1110,14 @@ namespace Library11x11
 
                 Coords attacker = _footballer.opponent.coords;
                 float X = _footballer.team == _generator.CurrentState.TeamLeft ? -52.5f : +52.5f;
-                Coords defencerCoords = new Coords(X, 0);
-                float distanceToDefencerGate = Geometry.getDistanceToDefendingGate(attacker, _generator.CurrentState);
+                Coords defendingGateCoords = new Coords(X, 0);
+                float distanceToDefendingGate = Geometry.getDistanceToDefendingGate(attacker, _generator.CurrentState);
                 const float percentOfDistance = 0.08f; //8%
                 // Example: an attacker 30 m from the defended goal gives a radius of 30 × 0.08 =
                 // 2.4 m. The cover point lies 2.4 m from the attacker toward the goal.
-                float radius = distanceToDefencerGate * percentOfDistance;
+                float radius = distanceToDefendingGate * percentOfDistance;
 
-                Coords pointOnDefenceGateLine = Geometry.getCircleAndLineFromCenterIntersection(attacker, defencerCoords, radius);
+                Coords pointOnDefenceGateLine = Geometry.getCircleAndLineFromCenterIntersection(attacker, defendingGateCoords, radius);
 
                 Circle circle = new Circle(pointOnDefenceGateLine.X, pointOnDefenceGateLine.Y, 2f);
                 // A random point inside the 2 m circle is chosen only when the current waypoint
@@ -1134,19 +1134,19 @@ namespace Library11x11
                 // The enemy team level is divided by its on-field count, giving a per-player
                 // level. Integer rounding of the difference decides whether the defender is strong
                 // enough for no delay.
-                int x = (int)Math.Round(_footballer.getCurrentSkill(Skill.TACKLING, 0.8f) -
+                int skillGap = (int)Math.Round(_footballer.getCurrentSkill(Skill.TACKLING, 0.8f) -
                     _footballer.team.enemyTeam.order.FirstTeamLevel / _footballer.team.enemyTeam.footballersOnField.Count);
-                if (x > 0)
+                if (skillGap > 0)
                 {
                     _defenderSlowpokeCount = 0;
                 }
                 else
                 {
-                    x = Geometry.abs(x);
-                    Geometry.clamp(ref x, 0, 4);
-                    // The magnitude is clamped to 0..4, so the delay is drawn from 0..(x+2) steps.
-                    // For example, x = 4 gives Next(7), which is 0 to 6 steps.
-                    _defenderSlowpokeCount = _generator.Random.Next(Geometry.abs(x) + 3);
+                    skillGap = Geometry.abs(skillGap);
+                    Geometry.clamp(ref skillGap, 0, 4);
+                    // The magnitude is clamped to 0..4, so the delay is drawn from 0..(skillGap+2)
+                    // steps. For example, skillGap = 4 gives Next(7), which is 0 to 6 steps.
+                    _defenderSlowpokeCount = _generator.Random.Next(Geometry.abs(skillGap) + 3);
                 }
             }
         }
@@ -1184,13 +1184,13 @@ namespace Library11x11
 
         private class TacklingState : FootballerState
         {
-            private int _plassingCount;
+            private int _holdBackSteps;
 
             public TacklingState(TimeGenerator generator, FootballerOnField footballer) : base(generator, footballer)
             {
                 // The number of steps the tackler holds back after reaching range scales with the
                 // team's tackling style. A modifier of 0.5 gives 2 steps.
-                _plassingCount = (int)(_footballer.team.getTacklingStyleModificator() * 4f); 
+                _holdBackSteps = (int)(_footballer.team.getTacklingStyleModificator() * 4f); 
                 _generator.CurrentState.tacklingPlayer = footballer;
             }
             internal override void decisionWhatToDo()
@@ -1211,13 +1211,13 @@ namespace Library11x11
 
                 bool tacklingFromBehind = canFootballerTacklingFromBehind();
                 bool tacklingFaceToFace = canFootballerTacklingFaceToFace();
-                bool decisionLogic = tacklingFromBehind || tacklingFaceToFace;
-                if (decisionLogic)
+                bool canTackle = tacklingFromBehind || tacklingFaceToFace;
+                if (canTackle)
                 {
                     //есть плассинговые итерации и нет чужого триггера в данный момент
-                    if (_plassingCount > 0 && !_generator.ScriptManager.IsTriggerRunning)
+                    if (_holdBackSteps > 0 && !_generator.ScriptManager.IsTriggerRunning)
                     {
-                        --_plassingCount;
+                        --_holdBackSteps;
                     }
                     else
                     {
@@ -1256,8 +1256,8 @@ namespace Library11x11
             }
             private bool canFootballerTacklingFaceToFace()
             {
-                Coords tacklingMoment = _generator.CurrentState.ball.ownerUnit.coords + _generator.CurrentState.ball.ownerUnit.speed;
-                if (checkTackling(tacklingMoment))
+                Coords tacklingPoint = _generator.CurrentState.ball.ownerUnit.coords + _generator.CurrentState.ball.ownerUnit.speed;
+                if (checkTackling(tacklingPoint))
                 {
                     return true;
                 }
@@ -1291,8 +1291,8 @@ namespace Library11x11
                     Geometry.circlesRadiuses.Add((float)Math.Sqrt(radius_squared));
                 }
 
-                bool maxDistance = Geometry.calcDistanceToCompare(_footballer.coords, centerOfTacklingCircle) < radius_squared;
-                if (maxDistance)
+                bool isInRange = Geometry.calcDistanceToCompare(_footballer.coords, centerOfTacklingCircle) < radius_squared;
+                if (isInRange)
                     return true;
                     
                 return false;
@@ -1305,10 +1305,10 @@ namespace Library11x11
                 // the tackler intercepts along that segment.
                 _generator.CurrentState.inverseX(ref estimatedGatesX);
                 float estimatedGatesY = 0f;
-                float tackingDistance = 1.08f;
+                float tacklingDistance = 1.08f;
 
-                Coords pointOnCircleRadius = Geometry.getCircleAndLineFromCenterIntersection(ballOwner.coords, new Coords(estimatedGatesX, estimatedGatesY), tackingDistance);
-                Coords pointOnCircleOwnerSpeed = Geometry.getCircleAndLineFromCenterIntersection(ballOwner.coords + ballOwner.speed, new Coords(estimatedGatesX, estimatedGatesY), tackingDistance);
+                Coords pointOnCircleRadius = Geometry.getCircleAndLineFromCenterIntersection(ballOwner.coords, new Coords(estimatedGatesX, estimatedGatesY), tacklingDistance);
+                Coords pointOnCircleOwnerSpeed = Geometry.getCircleAndLineFromCenterIntersection(ballOwner.coords + ballOwner.speed, new Coords(estimatedGatesX, estimatedGatesY), tacklingDistance);
                 return Geometry.getWaypointToInterceptTarget(_footballer.coords, _footballer.getSpeedByRunningType(RunningType.AVERAGE),
                     pointOnCircleRadius, pointOnCircleOwnerSpeed);
             }
