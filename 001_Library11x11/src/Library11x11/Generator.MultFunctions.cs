@@ -510,8 +510,8 @@ namespace Library11x11
 				else{
 					gamma = scriptManager.CurrentState.ball.getGamma();
 				}
-				float zCoeficient = args[2].floatParameter;
-				scriptManager.CurrentState.ball.changeDirection(beta, gamma, zCoeficient);
+				float zCoefficient = args[2].floatParameter;
+				scriptManager.CurrentState.ball.changeDirection(beta, gamma, zCoefficient);
 			}
 			public static void ReflectBallTo(TriggersMultsManager scriptManager, params MultFunctionParameters[] args){
 				string figureName = args[0].stringParameter;
@@ -601,14 +601,14 @@ namespace Library11x11
 				}
 			}
 			public static void SetFollowingPlayer(TriggersMultsManager scriptManager, params MultFunctionParameters[] args){
-				Unit following = scriptManager.getUnitByName(args[0]);
-				FootballerOnField myFollowsFootballer = scriptManager.getFootballerByName(args[2]);
-				if ((following != null) && (myFollowsFootballer != null)){
-					following.isScripted = true;
+				Unit pursued = scriptManager.getUnitByName(args[0]);
+				FootballerOnField follower = scriptManager.getFootballerByName(args[2]);
+				if ((pursued != null) && (follower != null)){
+					pursued.isScripted = true;
 					// args[1] is passed both to setUnitScriptedStates and to FollowState, and
 					// args[3] goes only to FollowState.
-					scriptManager.setUnitScriptedStates(myFollowsFootballer, args[1].floatParameter);
-					myFollowsFootballer.setState(new FollowState(scriptManager.Generator, myFollowsFootballer, following, args[1].floatParameter, args[3].floatParameter));
+					scriptManager.setUnitScriptedStates(follower, args[1].floatParameter);
+					follower.setState(new FollowState(scriptManager.Generator, follower, pursued, args[1].floatParameter, args[3].floatParameter));
 				}
 			}
 			public static void SetFootballerFidgety(TriggersMultsManager scriptManager, params MultFunctionParameters[] args){
