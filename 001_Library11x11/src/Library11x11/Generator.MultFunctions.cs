@@ -73,7 +73,7 @@ namespace Library11x11
 					// A ball held in the hand is lifted to 1.2 for hand height. Every other
 					// control type keeps the current Z.
 					case BallControlType.HAND:
-						scriptManager.CurrentState.ball.coords.Z = 1.2f;
+						scriptManager.CurrentState.ball.coords.Z = Configuration.FOOTBALLER_HANDS_HEIGHT;
 						break;
 					default:
 						break;	
@@ -452,15 +452,15 @@ namespace Library11x11
 			}
 			public static void ShotTo(TriggersMultsManager scriptManager, params MultFunctionParameters[] args){
 				scriptManager.Generator.EventSystem.handleBallEvent(GameEventType.SHOT);
-				scriptManager.sendBall(args, 7.5f, CurveType.DIRECT);
+				scriptManager.sendBall(args, Configuration.SHOT_SPEED, CurveType.DIRECT);
 			}
 			public static void TerribleShotTo(TriggersMultsManager scriptManager, params MultFunctionParameters[] args){
 				scriptManager.Generator.EventSystem.handleBallEvent(GameEventType.SHOT_TERRIBLE);
-				scriptManager.sendBall(args, 9f, CurveType.DIRECT);
+				scriptManager.sendBall(args, Configuration.TERRIBLE_SHOT_SPEED, CurveType.DIRECT);
 			}
 			public static void DirectCrossTo(TriggersMultsManager scriptManager, params MultFunctionParameters[] args){
 				scriptManager.Generator.EventSystem.handleBallEvent(GameEventType.CROSS);
-				scriptManager.sendBall(args, 4f, CurveType.DIRECT);
+				scriptManager.sendBall(args, Configuration.CROSS_SPEED, CurveType.DIRECT);
 			}
 			/// <summary>
 			/// The cross event fires even when nobody owns the ball and the method returns early.
@@ -488,7 +488,7 @@ namespace Library11x11
 			}
 			public static void ChipShotTo(TriggersMultsManager scriptManager, params MultFunctionParameters[] args){
 				scriptManager.Generator.EventSystem.handleBallEvent(GameEventType.CROSS);
-				scriptManager.sendBall(args, 3.3f, CurveType.DIRECT);
+				scriptManager.sendBall(args, Configuration.CHIP_SHOT_SPEED, CurveType.DIRECT);
 			}
 			public static void ChangeBallDirection(TriggersMultsManager scriptManager, params MultFunctionParameters[] args){
 				float beta;

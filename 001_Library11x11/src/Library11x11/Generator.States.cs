@@ -667,7 +667,7 @@ namespace Library11x11
                     Coords3d crossCoords = new Coords3d(_generator.CurrentState.ball.getCrossCoordsWithUnit(passingFootballer, sendSpeed));
                     // Scripted passes aim at a fixed height of 1.2 at the receiver's meeting
                     // point.
-                    crossCoords.Z = 1.2f;
+                    crossCoords.Z = Configuration.FOOTBALLER_HANDS_HEIGHT;
                     // A second argument selects a bouncing ball with that bounce count. Without
                     // it, the ball flies through the air with the given curve.
                     if (args.Length == 2)
@@ -841,7 +841,7 @@ namespace Library11x11
                     //проекция окружности с центом в illBallCoords е радиусом 15 метров на прямую, соединяющую illBallCoods и coords игрока
                     //выбирается ближайшая точка окружности к игроку
                     Coords newCoords = Geometry.getCircleAndLineFromCenterIntersection(_generator.CurrentState.ball.coords.Coords2d,
-                        _unit.coords, 15); 
+                        _unit.coords, Configuration.REFEREE_SHIFT); 
 
                     //ограничение координат пределами зоны судьи
                     if (newCoords.X > 37.5f)
@@ -921,10 +921,10 @@ namespace Library11x11
                             // length every step once the unit is already at kicking distance. The
                             // kicking distance is 0.6 minus the ball radius, measured from the
                             // ball toward the unit.
-                            if (distance - 0.6f > 0.0001f)
+                            if (distance - Configuration.ACTION_RADIUS > Configuration.EPS)
                             {
                                 _unit.waypoint = Geometry.setSegmentLength(_unit.waypoint, _unit.coords,
-                                    0.6f - Ball.radius);
+                                    Configuration.ACTION_RADIUS - Ball.radius);
                             }
                         }
                     }
@@ -1109,7 +1109,7 @@ namespace Library11x11
                 if (_footballer.isScripted) {return;}
 
                 Coords attacker = _footballer.opponent.coords;
-                float X = _footballer.team == _generator.CurrentState.TeamLeft ? -52.5f : +52.5f;
+                float X = _footballer.team == _generator.CurrentState.TeamLeft ? -Configuration.FIELD_WIDTH : +Configuration.FIELD_WIDTH;
                 Coords defendingGateCoords = new Coords(X, 0);
                 float distanceToDefendingGate = Geometry.getDistanceToDefendingGate(attacker, _generator.CurrentState);
                 const float percentOfDistance = 0.08f; //8%
@@ -1119,7 +1119,7 @@ namespace Library11x11
 
                 Coords pointOnDefenceGateLine = Geometry.getCircleAndLineFromCenterIntersection(attacker, defendingGateCoords, radius);
 
-                Circle circle = new Circle(pointOnDefenceGateLine.X, pointOnDefenceGateLine.Y, 2f);
+                Circle circle = new Circle(pointOnDefenceGateLine.X, pointOnDefenceGateLine.Y, Configuration.COVER_RADIUS);
                 // A random point inside the 2 m circle is chosen only when the current waypoint
                 // has left it. This avoids jitter from re-rolling every step.
                 if (!circle.isCoordsIn(_footballer.waypoint))
@@ -1270,7 +1270,7 @@ namespace Library11x11
                 // The tackle-from-behind point is 1.08 behind the owner's next position along its
                 // heading. 1.08 is the same radius used in checkTackling, so the from-behind and
                 // face-to-face circles are equally sized.
-                squeezeVector *= 1.08f;
+                squeezeVector *= Configuration.TACKLING_DISTANCE;
                 Coords tacklingPoint = _generator.CurrentState.ball.ownerUnit.coords + _generator.CurrentState.ball.ownerUnit.speed;
                 Coords tacklingCoordsFromBehind = tacklingPoint - squeezeVector;
                 if (checkTackling(tacklingCoordsFromBehind))
@@ -1283,7 +1283,7 @@ namespace Library11x11
             {
                 // Squared distances are compared, so no square root is needed each step. The root
                 // is taken only for debug drawing.
-                float radius_squared = 1.08f * 1.08f;
+                float radius_squared = Configuration.TACKLING_DISTANCE * Configuration.TACKLING_DISTANCE;
 
                 if (_generator.CurrentFrame.IsDebug) //отрисовка окружностей дальности отбора мяча
                 {
@@ -1299,13 +1299,13 @@ namespace Library11x11
             }
             private Coords getTacklingWaypoint(Unit ballOwner)
             {
-                float estimatedGatesX = 52.5f;
+                float estimatedGatesX = Configuration.FIELD_WIDTH;
                 // The target goal X is mirrored for the side being played. The tackling point is
                 // placed 1.08 from the owner toward that goal, both now and one step ahead, and
                 // the tackler intercepts along that segment.
                 _generator.CurrentState.inverseX(ref estimatedGatesX);
                 float estimatedGatesY = 0f;
-                float tacklingDistance = 1.08f;
+                float tacklingDistance = Configuration.TACKLING_DISTANCE;
 
                 Coords pointOnCircleRadius = Geometry.getCircleAndLineFromCenterIntersection(ballOwner.coords, new Coords(estimatedGatesX, estimatedGatesY), tacklingDistance);
                 Coords pointOnCircleOwnerSpeed = Geometry.getCircleAndLineFromCenterIntersection(ballOwner.coords + ballOwner.speed, new Coords(estimatedGatesX, estimatedGatesY), tacklingDistance);
@@ -1507,7 +1507,7 @@ namespace Library11x11
                 // The goal defender stays on a unit circle around the goal centre, on the line
                 // toward the ball. For example, a ball straight ahead at angle 0 gives X ± 1, Y 0.
                 float radians = (float)Math.Atan2(_generator.CurrentState.ball.coords.Y - _footballer.coords.Y, _generator.CurrentState.ball.coords.X - _footballer.coords.X);
-                float X = _footballer.team == _generator.CurrentState.TeamLeft ? -52.5f : +52.5f;
+                float X = _footballer.team == _generator.CurrentState.TeamLeft ? -Configuration.FIELD_WIDTH : +Configuration.FIELD_WIDTH;
                 _footballer.waypoint.X = (float)(X + Math.Cos(radians));
                 _footballer.waypoint.Y = (float)(0 + Math.Sin(radians));
 
