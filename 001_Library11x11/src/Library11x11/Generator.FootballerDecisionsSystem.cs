@@ -374,7 +374,7 @@ namespace Library11x11
                         inScatter = true;
                         if (lastAngle != angle.First)
                         {
-                            float delta = (float)Geometry.abs(lastAngle - angle.First);
+                            float delta = Geometry.abs(lastAngle - angle.First);
                             rate += coef * delta / scatterAngle;
                             lastAngle = angle.First;
                         }
@@ -394,7 +394,7 @@ namespace Library11x11
                 // than the goal skip it, because beyond the post the window has no coverage.
                 if (lastAngle != scatter.Y && !scatterOutsideGate)
                 {
-                    float delta = (float)Geometry.abs(lastAngle - scatter.Y);
+                    float delta = Geometry.abs(lastAngle - scatter.Y);
                     rate += coef * delta / scatterAngle;
                 }
 
@@ -895,7 +895,7 @@ namespace Library11x11
                 }
 
                 var distanceToGateSummand = 105 - getDistanceToGateSummand(dribblingPoint);
-                var normalizedDistanceToGateSummand = (float)distanceToGateSummand / 105;
+                var normalizedDistanceToGateSummand = distanceToGateSummand / 105;
 
                 // If nobody can intercept, firstEnemyTime stays at float.MaxValue and the free
                 // branch is used.

@@ -930,13 +930,13 @@ namespace Library11x11
                     addDataToPenaltyShootoutFrame(penaltyFrame);
                     if (debug)
                     {
-                        var debugFrame = new DebugFrame((Frame)penaltyFrame);
+                        var debugFrame = new DebugFrame(penaltyFrame);
                         addDebugDataToFrame(debugFrame);
-                        timeRecord.Frames.Add((Frame)debugFrame);
+                        timeRecord.Frames.Add(debugFrame);
                     }
                     else
                     {
-                        timeRecord.Frames.Add((Frame)penaltyFrame);
+                        timeRecord.Frames.Add(penaltyFrame);
                     }
                 }
             }

@@ -41,7 +41,7 @@ namespace Library11x11
                 timeRecords.Add(timeRecord);
             }
 
-            float random = (float)matchOrder.Random.NextFloat();
+            float random = matchOrder.Random.NextFloat();
             TimeRecord bestTimeGenerated = Autobalance.getBestTimeRecord(timeRecords, matchOrder, random, stats);
             updateFootballersAccordingTimeRecord(bestTimeGenerated);
             return bestTimeGenerated;
@@ -484,7 +484,7 @@ namespace Library11x11
             {
                 coords = passCoords;
                 angle = (float)Math.Atan2(passCoords.Y - ballCoords.Y, passCoords.X - ballCoords.X);
-                distance = (float)Geometry.calcDistance(ballCoords, passCoords);
+                distance = Geometry.calcDistance(ballCoords, passCoords);
                 distanceToGate = Geometry.getDistanceToDefendingGate(coords, currentState);
                 comradeToPass = comradeToPass_;
                 // Pass speed is chosen from the distance between the receiver and the ball, not
