@@ -173,15 +173,8 @@ namespace Library11x11
                 calcBestScatter(footballer);
 
                 var t = (105f - Geometry.getDistanceToDefendingGate(footballer.coords, _generator.CurrentState)) / 105f;
-                ShotDecision result;
-
-                {
-                    var d = bestScatter;
-                    d.Second *= t;
-                    result = new ShotDecision(footballer, bestScatter.Second);
-                }
-
-                return result;
+                bestScatter.Second *= t;
+                return new ShotDecision(footballer, bestScatter.Second);
             }
 
             /// <summary>

@@ -51,16 +51,13 @@ namespace Library11x11
         {
             TimeGenerator timeGenerator = new TimeGenerator(matchOrder, null, debug);
 
-            TimeRecord generatedTimeRecord = timeGenerator.generate(new GenerationParameters(matchOrder.MatchType, timeNumber, debug, false));
-
-            return generatedTimeRecord;
+            return timeGenerator.generate(new GenerationParameters(matchOrder.MatchType, timeNumber, debug, false));
         }
 
         public static BalanceTimeRecord generateBalanceTime(MatchOrder matchOrder, TimeNumber timeNumber = TimeNumber.FIRST_TIME)
         {
             TimeGenerator timeGenerator = new TimeGenerator(matchOrder);
-            BalanceTimeRecord generatedBalanceTimeRecord = timeGenerator.generateBalanceTime(matchOrder, timeNumber);
-            return generatedBalanceTimeRecord;
+            return timeGenerator.generateBalanceTime(matchOrder, timeNumber);
         }
 
         /// <summary>
@@ -171,9 +168,7 @@ namespace Library11x11
             addSerializableRoles(candGuestOrder.FirstTeam, candGuestOrder.FreeKickList, matchOrder.OrderGuest.FreeKickList);
             addSerializableRoles(candGuestOrder.FirstTeam, candGuestOrder.PenaltyList, matchOrder.OrderGuest.PenaltyList);
 
-            MatchOrder serializableMatchOrder = new MatchOrder(candHomeOrder, candGuestOrder, matchOrder.Seed, MatchType.PLAYOFF);
-
-            return serializableMatchOrder;
+            return new MatchOrder(candHomeOrder, candGuestOrder, matchOrder.Seed, MatchType.PLAYOFF);
         }
 
         /// <summary>
@@ -207,8 +202,7 @@ namespace Library11x11
         static public uint getGeneratorVersion()
         {
             string version = Library11x11.Properties.Resources.version;
-            uint intVersion = uint.Parse(version);
-            return intVersion;
+            return uint.Parse(version);
         }
         #region playoffMatch
 
@@ -366,8 +360,7 @@ namespace Library11x11
         public static List<Frame> generateMultFrames(MatchOrder matchOrder, string multTeax)
         {
             TimeGenerator timeGenerator = new TimeGenerator(matchOrder, null, true);
-            var v = timeGenerator.generateMultFrames(new GenerationParameters(matchOrder.MatchType, TimeNumber.FIRST_TIME, true, false), multTeax);
-            return v;
+            return timeGenerator.generateMultFrames(new GenerationParameters(matchOrder.MatchType, TimeNumber.FIRST_TIME, true, false), multTeax);
         }
 
         /// <summary>
