@@ -466,7 +466,7 @@ namespace Library11x11
                         if (!coordsToTest.Contains(coords))
                         {
                             var distanceToPassPoint = Geometry.calcDistance(_generator.CurrentState.ball.coords.Coords2d, coords);
-                            if (distanceToPassPoint < 45)
+                            if (distanceToPassPoint < Configuration.MAX_DIST_TO_PASS)
                             {
                                 var passPoint = new PassPoint(_generator.CurrentState.ball.coords.Coords2d, coords, comrade, distanceToPassPoint, _generator.CurrentState);
 
@@ -537,7 +537,7 @@ namespace Library11x11
             /// </summary>
             internal float ratePassPointByDistanceToGate(PassPoint passPoint, FootballerOnField comrade, float passSpeed)
             {
-                if (passPoint.distance > 45 || passPoint.distance < 9 || _generator.CurrentState.isCoordsInOffside(comrade.coords))
+                if (passPoint.distance > Configuration.MAX_DIST_TO_PASS || passPoint.distance < 9 || _generator.CurrentState.isCoordsInOffside(comrade.coords))
                 {
                     passPoint.rating = 0;
                     return passPoint.rating;
@@ -550,7 +550,7 @@ namespace Library11x11
             {
                 // A rejected point gets -105, which is below any value returned later. Points
                 // within 20 of the attacking gate are rejected too.
-                if (passPoint.distance > 45 || passPoint.distance < 9 || _generator.CurrentState.isCoordsInOffside(passPoint.coords) || Geometry.getDistanceToAttackingGate(passPoint.coords, _generator.CurrentState) < 20)
+                if (passPoint.distance > Configuration.MAX_DIST_TO_PASS || passPoint.distance < Configuration.MIN_DIST_TO_RELIABLE_PASS || _generator.CurrentState.isCoordsInOffside(passPoint.coords) || Geometry.getDistanceToAttackingGate(passPoint.coords, _generator.CurrentState) < 20)
                 {
                     passPoint.rating = -105f;
                     return passPoint.rating;
@@ -577,7 +577,7 @@ namespace Library11x11
             /// </summary>
             internal float ratePassPointBySmartEvaluator(PassPoint passPoint, FootballerOnField comrade, float passSpeed)
             {
-                if (passPoint.distance > 45 || passPoint.distance < 5)
+                if (passPoint.distance > Configuration.MAX_DIST_TO_PASS || passPoint.distance < Configuration.MIN_DIST_TO_PASS)
                 {
                     passPoint.rating = 0;
                     return passPoint.rating;
@@ -604,11 +604,11 @@ namespace Library11x11
                 
                 if (passPoint.potentialInterceptors > 0)
                 {
-                    if (normalizedDistanceToGateSummand < 0.25f)
+                    if (normalizedDistanceToGateSummand < EVALUATING_X1)
                     {
                         passPoint.rating = 0;
                     }
-                    else if (normalizedDistanceToGateSummand < 0.5f)
+                    else if (normalizedDistanceToGateSummand < EVALUATING_X2)
                     {
                         passPoint.rating = K * (normalizedDistanceToGateSummand - 0.25f);
                     }
@@ -629,7 +629,7 @@ namespace Library11x11
                     }
                     else
                     {
-                        passPoint.rating = 0.8f;
+                        passPoint.rating = EVALUATING_MAX;
                     }
                 }
 
@@ -637,7 +637,7 @@ namespace Library11x11
                 // subtracted.
                 if (comrade.position == Positions.GK)
                 {
-                    passPoint.rating *= 0.5f;
+                    passPoint.rating *= GOALKEEPER_PASS_PENALTY;
                 }
 
                 if (_generator.CurrentFrame.IsDebug)
@@ -648,7 +648,7 @@ namespace Library11x11
                 var attackStyleModificator = comrade.team.getAttackStyleModificator();
                 // Length penalty: a 45 pass loses 0.1·(2 − modifier), for example 0.15 with a
                 // modifier of 0.5. This value is not shown in the debug points above.
-                passPoint.rating -= 0.1f * (2 - attackStyleModificator) * (passPoint.distance / 45);
+                passPoint.rating -= 0.1f * (2 - attackStyleModificator) * (passPoint.distance / Configuration.MAX_DIST_TO_PASS);
 
                 return passPoint.rating;
             }
@@ -669,7 +669,7 @@ namespace Library11x11
 
                 // For example, 6.25 from the end gives 30.34/25 · √(25·6.25) + 3.66 = 1.2136·12.5
                 // + 3.66 ≈ 18.83.
-                float gateWidth = (float)(30.34f / nearZone * Math.Sqrt(nearZone * distanceToFieldEnd) + 3.66f);
+                float gateWidth = (float)(30.34f / nearZone * Math.Sqrt(nearZone * distanceToFieldEnd) + Configuration.POST_Y);
                 Coords nearestGatePoint = Geometry.getNearestPointInDefendingGates(coords, _generator.CurrentState, gateWidth);
                 return Geometry.calcDistance(coords, nearestGatePoint);
             }
@@ -711,7 +711,7 @@ namespace Library11x11
                     }
                 }
 
-                float bestX = 52.5f;
+                float bestX = Configuration.FIELD_WIDTH;
                 // Flips the target x to the side this team attacks. The two points aim at the
                 // comrade's own row and at the center row, y = 0.
                 _generator.CurrentState.inverseX(ref bestX);
@@ -760,7 +760,7 @@ namespace Library11x11
                     }
                 }
 
-                float bestX = 52.5f;
+                float bestX = Configuration.FIELD_WIDTH;
                 _generator.CurrentState.inverseX(ref bestX);
 
                 Coords bestFirstPoint = Geometry.getCircleAndLineFromCenterIntersection(new Coords(circle.x, circle.y), new Coords(bestX, comrade.coords.Y), circle.r);
@@ -894,11 +894,11 @@ namespace Library11x11
                 // branch is used.
                 if (firstEnemyTime > 0 && firstEnemyTime < dribblingTime * 1.1f)
                 {
-                    if (normalizedDistanceToGateSummand < 0.25f)
+                    if (normalizedDistanceToGateSummand < EVALUATING_X1)
                     {
                         return 0;
                     }
-                    else if (normalizedDistanceToGateSummand < 0.5f)
+                    else if (normalizedDistanceToGateSummand < EVALUATING_X2)
                     {
                         return normalizedDistanceToGateSummand - 0.25f;
                     }
@@ -919,7 +919,7 @@ namespace Library11x11
                     }
                     else
                     {
-                        return 0.8f + calcFootballerGateAngle(dribblingPoint) / 100;
+                        return EVALUATING_MAX + calcFootballerGateAngle(dribblingPoint) / 100;
                     }
                 }
             }

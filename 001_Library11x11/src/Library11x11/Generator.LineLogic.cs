@@ -354,8 +354,8 @@ namespace Library11x11
             /// </summary>
             internal void updateFootballersActiveZonesY()
             {
-                var minY = -34f;
-                var maxY = 34f;
+                var minY = -Configuration.FIELD_HEIGHT;
+                var maxY = Configuration.FIELD_HEIGHT;
 
                 var notScriptedfootballersInBounds = new List<FootballerOnField>();
                 foreach (var footballer in _footballers)
@@ -641,8 +641,8 @@ namespace Library11x11
             /// </summary>
             internal void setYForPassiveFootballers()
             {
-                var minY = -34f;
-                var maxY = 34f;
+                var minY = -Configuration.FIELD_HEIGHT;
+                var maxY = Configuration.FIELD_HEIGHT;
 
                 var notScriptedfootballersInBounds = new List<FootballerOnField>();
                 foreach (var footballer in _footballers)

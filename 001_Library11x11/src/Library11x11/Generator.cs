@@ -193,7 +193,7 @@ namespace Library11x11
         /// </summary>
         public static int getKeyFramesByRealSecond()
         {
-            return 10;
+            return Configuration.CALCS_PER_REAL_SECOND;
         }
 
         /// <summary>
@@ -379,7 +379,7 @@ namespace Library11x11
 
         public static float getCentralRingRadius()
         {
-            return 9.15f;
+            return Configuration.CENTRAL_RING_RADIUS;
         }
 
         private abstract class Decision
