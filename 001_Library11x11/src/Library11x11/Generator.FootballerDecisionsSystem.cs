@@ -35,19 +35,19 @@ namespace Library11x11
                 var enemiesInfo = new List<EnemyInfo>(enemies.Count);
                 foreach (var enemy in enemies)
                 {
-                    var t = new EnemyInfo();
+                    var enemyInfo = new EnemyInfo();
 
-                    t.enemy = enemy;
+                    enemyInfo.enemy = enemy;
                     // Direction from the ball to the enemy, in radians in (-π, π]. It is compared
                     // below with the pass direction.
-                    t.angleToEnemy = (float)Math.Atan2(enemy.coords.Y - _generator.CurrentState.ball.coords.Y,
+                    enemyInfo.angleToEnemy = (float)Math.Atan2(enemy.coords.Y - _generator.CurrentState.ball.coords.Y,
                                                                      enemy.coords.X - _generator.CurrentState.ball.coords.X);
                     // Enemies are assumed to run 30% faster than their average running speed, so
                     // the interception estimate leans cautious. For example, an average speed of 5
                     // gives 6.5.
-                    t.speed = enemy.getSpeedByRunningType(RunningType.AVERAGE) * 1.3f;
+                    enemyInfo.speed = enemy.getSpeedByRunningType(RunningType.AVERAGE) * 1.3f;
 
-                    enemiesInfo.Add(t);
+                    enemiesInfo.Add(enemyInfo);
                 }
 
                 for (int i = 0; i < allPassPoints.Count; i++)
@@ -117,31 +117,31 @@ namespace Library11x11
                             passPoint.passByAir = true;
 
                         //with Air
-                        Coords artifitialCoords = new Coords((float)(_generator.CurrentState.ball.coords.X + (withAir.First) * Math.Cos(passPoint.angle)),
+                        Coords artificialCoords = new Coords((float)(_generator.CurrentState.ball.coords.X + (withAir.First) * Math.Cos(passPoint.angle)),
                             (float)(_generator.CurrentState.ball.coords.Y + (withAir.First) * Math.Sin(passPoint.angle)));
                         // Ball travel time to the point at distance First along the pass line, and
                         // the distance the enemy can cover in that time.
                         time = withAir.First / passPoint.realAverageSpeed;
                         float distOfInterceptionAir = time * enemyInfo.speed;
 
-                        isClosestToEnd = Geometry.calcDistanceToCompare(enemyInfo.enemy.coords, artifitialCoords) < distOfInterceptionAir * distOfInterceptionAir;
+                        isClosestToEnd = Geometry.calcDistanceToCompare(enemyInfo.enemy.coords, artificialCoords) < distOfInterceptionAir * distOfInterceptionAir;
                         isClosestToBegin = Geometry.calcDistanceToCompare(enemyInfo.enemy.coords, _generator.CurrentState.ball.coords.Coords2d) < withAir.First * withAir.First;
 
                         if (isClosestToBegin || isClosestToEnd)
                             return true;
 
                         //without Air2
-                        Coords artifitialCoords2 = new Coords((float)(_generator.CurrentState.ball.coords.X + (withAir.Second) * Math.Cos(passPoint.angle)),
+                        Coords artificialCoords2 = new Coords((float)(_generator.CurrentState.ball.coords.X + (withAir.Second) * Math.Cos(passPoint.angle)),
                             (float)(_generator.CurrentState.ball.coords.Y + (withAir.Second) * Math.Sin(passPoint.angle)));
                         time = withAir.Second / passPoint.realAverageSpeed;
                         float distOfInterception2 = time * enemyInfo.speed;
 
-                        bool isClosestToEnd2 = Geometry.calcDistanceToCompare(enemyInfo.enemy.coords, artifitialCoords2) < distOfInterception2 * distOfInterception2;
+                        bool isClosestToEnd2 = Geometry.calcDistanceToCompare(enemyInfo.enemy.coords, artificialCoords2) < distOfInterception2 * distOfInterception2;
                         bool isClosestToEnd1 = Geometry.calcDistanceToCompare(enemyInfo.enemy.coords, passPoint.coords) < distOfInterception * distOfInterception;
-                        float f = Geometry.calcDistanceToCompare(enemyInfo.enemy.coords, _generator.CurrentState.ball.coords.Coords2d);
+                        float distanceToBallSquared = Geometry.calcDistanceToCompare(enemyInfo.enemy.coords, _generator.CurrentState.ball.coords.Coords2d);
                         // The enemy counts here only if it stands between Second and the full pass
                         // length from the ball, compared as squared distances.
-                        bool isClosestToBegin2 = f > withAir.Second * withAir.Second && f < passPoint.distance * passPoint.distance;
+                        bool isClosestToBegin2 = distanceToBallSquared > withAir.Second * withAir.Second && distanceToBallSquared < passPoint.distance * passPoint.distance;
 
                         if (isClosestToEnd2 || isClosestToEnd1 || isClosestToBegin2)
                             return true;
@@ -172,8 +172,8 @@ namespace Library11x11
                 // Fills the bestScatter field, which is read right after this call.
                 calcBestScatter(footballer);
 
-                var t = (105f - Geometry.getDistanceToDefendingGate(footballer.coords, _generator.CurrentState)) / 105f;
-                bestScatter.Second *= t;
+                var nearnessToGoal = (105f - Geometry.getDistanceToDefendingGate(footballer.coords, _generator.CurrentState)) / 105f;
+                bestScatter.Second *= nearnessToGoal;
                 return new ShotDecision(footballer, bestScatter.Second);
             }
 
@@ -398,10 +398,10 @@ namespace Library11x11
             /// The entry boundary gets coef and the exit boundary gets 1/coef, so after crossing
             /// both the running multiplier returns to its previous value.
             /// </summary>
-            private static void addAngles(List<Pair<float, float>> angles, Coords blockingangles, float coef)
+            private static void addAngles(List<Pair<float, float>> angles, Coords blockingAngles, float coef)
             {
-                angles.Add(new Pair<float, float>(blockingangles.X, coef));
-                angles.Add(new Pair<float, float>(blockingangles.Y, 1f / coef));
+                angles.Add(new Pair<float, float>(blockingAngles.X, coef));
+                angles.Add(new Pair<float, float>(blockingAngles.Y, 1f / coef));
             }
 
             private void drawDebugScatter(Coords bestScatter)
@@ -430,7 +430,7 @@ namespace Library11x11
             /// Teammates who can receive a pass: everyone except the ball owner and anyone standing
             /// offside.
             /// </summary>
-            private List<FootballerOnField> getPassAvailbaleComradesForPass(List<FootballerOnField> comrades, FootballerOnField ballOwner)
+            private List<FootballerOnField> getPassAvailableComradesForPass(List<FootballerOnField> comrades, FootballerOnField ballOwner)
             {
                 var result = new List<FootballerOnField>(10);
                 foreach (var comrade in comrades)
@@ -520,15 +520,15 @@ namespace Library11x11
             /// </summary>
             private Circle getDribblingZoneForComrade(FootballerOnField comrade, int dribblingDuration)
             {
-                float alpha = dribblingDuration * comrade.getSpeedByRunningType(RunningType.WITH_BALL);
+                float radius = dribblingDuration * comrade.getSpeedByRunningType(RunningType.WITH_BALL);
 
                 if (_generator.CurrentFrame.IsDebug)
                 {
                     Geometry.circles.Add(comrade.coords);
-                    Geometry.circlesRadiuses.Add(alpha);
+                    Geometry.circlesRadiuses.Add(radius);
                 }
 
-                return new Circle(comrade.coords.X, comrade.coords.Y, alpha);
+                return new Circle(comrade.coords.X, comrade.coords.Y, radius);
             }
 
             /// <summary>
@@ -685,7 +685,7 @@ namespace Library11x11
             /// </summary>
             internal List<Coords> getPassPointsForComrade(Circle circle, FootballerOnField comrade)
             {
-                var angleDist = circle.r * circle.r;
+                var radiusSquared = circle.r * circle.r;
                 var result = new List<Coords>();
                 foreach (GraphEdge edge in comrade.team.teamLogic.voronoiEdges)
                 {
@@ -693,8 +693,8 @@ namespace Library11x11
                     var x2y2 = new Coords((float)edge.x2, (float)edge.y2);
                     var circleCenter = new Coords(circle.x, circle.y);
 
-                    bool start = Geometry.calcDistanceToCompare(x1y1, circleCenter) < angleDist;
-                    bool end = Geometry.calcDistanceToCompare(x2y2, circleCenter) < angleDist;
+                    bool start = Geometry.calcDistanceToCompare(x1y1, circleCenter) < radiusSquared;
+                    bool end = Geometry.calcDistanceToCompare(x2y2, circleCenter) < radiusSquared;
 
                     // The "inside" check uses a strict squared-distance comparison, so a vertex
                     // exactly on the circle is treated as outside and is found as an intersection
@@ -733,19 +733,19 @@ namespace Library11x11
             /// </summary>
             internal List<Coords> getOpeningPointsForComrade(Circle circle, FootballerOnField comrade)
             {
-                var angleDist = circle.r * circle.r;
+                var radiusSquared = circle.r * circle.r;
                 var result = new List<Coords>();
                 foreach (GraphEdge edge in comrade.team.teamLogic.voronoiEdges)
                 {
                     var x1y1 = new Coords((float)edge.x1, (float)edge.y1);
                     var x2y2 = new Coords((float)edge.x2, (float)edge.y2);
-                    var ballPosition = new Coords(circle.x, circle.y);
+                    var circleCenter = new Coords(circle.x, circle.y);
 
-                    bool start =  Geometry.calcDistanceToCompare(x1y1, ballPosition) < angleDist;
+                    bool start =  Geometry.calcDistanceToCompare(x1y1, circleCenter) < radiusSquared;
                     // The inside test uses the vertex before it is moved out of offside. The
                     // stored and intersected coordinates are the moved ones.
                     _generator.CurrentState.moveCoordsFromOffside(ref x1y1);
-                    bool end = Geometry.calcDistanceToCompare(x2y2, ballPosition) < angleDist;
+                    bool end = Geometry.calcDistanceToCompare(x2y2, circleCenter) < radiusSquared;
                     _generator.CurrentState.moveCoordsFromOffside(ref x2y2);
 
                     if (start && !result.Contains(x1y1))
@@ -791,13 +791,13 @@ namespace Library11x11
                 // If no points were produced, the default Coords is returned.
                 float bestRating = float.MinValue;
                 Coords bestOpeningPoint = new Coords();
-                foreach (var op in openingPoints)
+                foreach (var openingPoint in openingPoints)
                 {
-                    float tmp = rateOpeningPoint(op, comrade);
-                    if (tmp > bestRating)
+                    float rating = rateOpeningPoint(openingPoint, comrade);
+                    if (rating > bestRating)
                     {
-                        bestOpeningPoint = op;
-                        bestRating = tmp;
+                        bestOpeningPoint = openingPoint;
+                        bestRating = rating;
                     }
                 }
 
@@ -858,10 +858,10 @@ namespace Library11x11
                         }
                         continue;
                     }
-                    float tmp = rateDribblingPoint(footballer, point, dribblingDuration);
-                    if (tmp > bestRating)
+                    float rating = rateDribblingPoint(footballer, point, dribblingDuration);
+                    if (rating > bestRating)
                     {
-                        bestRating = tmp;
+                        bestRating = rating;
                         bestTurningPoint = point;
                     }
                 }
@@ -879,11 +879,11 @@ namespace Library11x11
                 float firstEnemyTime = float.MaxValue;
                 foreach (var enemy in footballer.team.enemyTeam.footballersOnField)
                 {
-                    var item = Geometry.getInterceptTime(footballer.coords, dribblingPoint, footballer.getSpeedByRunningType(RunningType.WITH_BALL),
+                    var interceptTime = Geometry.getInterceptTime(footballer.coords, dribblingPoint, footballer.getSpeedByRunningType(RunningType.WITH_BALL),
                                                          enemy.coords, enemy.getSpeedByRunningType(RunningType.AVERAGE));
-                    if (item < firstEnemyTime && item > 0)
+                    if (interceptTime < firstEnemyTime && interceptTime > 0)
                     {
-                        firstEnemyTime = item;
+                        firstEnemyTime = interceptTime;
                     }
                 }
 
@@ -926,8 +926,8 @@ namespace Library11x11
 
             private float calcFootballerGateAngle(Coords footballerCoords)
             {
-                var angle = Geometry.getDefendingGatesPostAngles(footballerCoords, _generator.CurrentState);
-                return Math.Abs(angle.X - angle.Y);
+                var postAngles = Geometry.getDefendingGatesPostAngles(footballerCoords, _generator.CurrentState);
+                return Math.Abs(postAngles.X - postAngles.Y);
             }
 
             #endregion
@@ -952,15 +952,15 @@ namespace Library11x11
             /// The parameter is a list of footballers, not coordinates. The order of the sites
             /// follows the list order.
             /// </summary>
-            private List<GraphEdge> getVoronoiDiagram(List<FootballerOnField> defendersCoords, double minX, double maxX, double minY, double maxY)
+            private List<GraphEdge> getVoronoiDiagram(List<FootballerOnField> defenders, double minX, double maxX, double minY, double maxY)
             {
-                double[] xValues = new double[defendersCoords.Count];
-                double[] yValues = new double[defendersCoords.Count];
+                double[] xValues = new double[defenders.Count];
+                double[] yValues = new double[defenders.Count];
 
-                for (int i = 0; i < defendersCoords.Count; i++)
+                for (int i = 0; i < defenders.Count; i++)
                 {
-                    xValues[i] = defendersCoords[i].coords.X;
-                    yValues[i] = defendersCoords[i].coords.Y;
+                    xValues[i] = defenders[i].coords.X;
+                    yValues[i] = defenders[i].coords.Y;
                 }
 
                 return _voronoi.generateVoronoi(xValues, yValues, minX, maxX, minY, maxY);

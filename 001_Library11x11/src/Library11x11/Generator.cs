@@ -77,18 +77,18 @@ namespace Library11x11
             for (int i = 0; i < numAttempts; i ++)
             {
                 timeRecord = timeGenerator.generate(new GenerationParameters(matchOrder.MatchType, timeNumber, debug, true), stats);
-                bool noScoring = false;
-                // Despite its name, noScoring is true when the requested winner is ahead, for
-                // example 2:1 with teamHomeWin set.
+                bool requestedWinnerLeads = false;
+                // requestedWinnerLeads is true when the requested winner is ahead, for example
+                // 2:1 with teamHomeWin set.
                 if (teamHomeWin && timeRecord.Stats.Scores.Home > timeRecord.Stats.Scores.Guest || !teamHomeWin && timeRecord.Stats.Scores.Home < timeRecord.Stats.Scores.Guest)
                 {
-                    noScoring = true;
+                    requestedWinnerLeads = true;
                 }
                 int delta = Geometry.abs(timeRecord.Stats.Scores.Home - timeRecord.Stats.Scores.Guest);
                 // This only accepts a level score after the first half. A draw in any later half
                 // falls through to the closest-result tracking.
-                bool lastTimeN0Scoring = timeNumber == TimeNumber.FIRST_TIME && delta <= 0;
-                if (noScoring || lastTimeN0Scoring)
+                bool firstTimeDrawn = timeNumber == TimeNumber.FIRST_TIME && delta <= 0;
+                if (requestedWinnerLeads || firstTimeDrawn)
                 {
                     if (updateFootballersAfterGeneration)
                     {
@@ -357,10 +357,10 @@ namespace Library11x11
             RpnParser.init(objectsDelegates, parametersDelegates);
         }
 
-        public static List<Frame> generateMultFrames(MatchOrder matchOrder, string multTeax)
+        public static List<Frame> generateMultFrames(MatchOrder matchOrder, string multText)
         {
             TimeGenerator timeGenerator = new TimeGenerator(matchOrder, null, true);
-            return timeGenerator.generateMultFrames(new GenerationParameters(matchOrder.MatchType, TimeNumber.FIRST_TIME, true, false), multTeax);
+            return timeGenerator.generateMultFrames(new GenerationParameters(matchOrder.MatchType, TimeNumber.FIRST_TIME, true, false), multText);
         }
 
         /// <summary>
@@ -660,8 +660,8 @@ namespace Library11x11
                 }
 
                 // random.Next(n) + 1 gives a rank between 1 and n, for example 1 or 2 when n is 2.
-                int numberOfDelayedPass = random.Next(numPassAnalyze) + 1;
-                PassDecision passDecision = getPassByEvaluatingFunction(footballer, ratePassPointBySmartEvaluator, numberOfDelayedPass);
+                int passRank = random.Next(numPassAnalyze) + 1;
+                PassDecision passDecision = getPassByEvaluatingFunction(footballer, ratePassPointBySmartEvaluator, passRank);
                 // A zero-rated placeholder stands in when no pass exists, so the rating
                 // comparisons in getDecisionWithBall still work.
                 if (passDecision == null)
@@ -673,8 +673,8 @@ namespace Library11x11
 
             internal PassDecision getPassByEvaluatingFunction(FootballerOnField ballOwner, EvaluatingFunction evaluatingFunction, int numberOfPassRating = 1)
             {
-                List<FootballerOnField> passAvailbaleComrades = getPassAvailbaleComradesForPass(ballOwner.team.footballersOnField, ballOwner);
-                List<PassPoint> allPassPoints = getAllPassPoints(passAvailbaleComrades);
+                List<FootballerOnField> passAvailableComrades = getPassAvailableComradesForPass(ballOwner.team.footballersOnField, ballOwner);
+                List<PassPoint> allPassPoints = getAllPassPoints(passAvailableComrades);
 
                 if (allPassPoints.Count == 0)
                 {
@@ -685,17 +685,17 @@ namespace Library11x11
                 // ranked. Because the ranking keeps the earlier point on equal ratings, the point
                 // nearer the goal wins a tie.
                 sortPointsByDistanceToGate(allPassPoints);
-                List<PassPoint> cuttedPointsByPotentialInterceptors = getPotentialInterceptorsToPoints(allPassPoints, ballOwner.team.enemyTeam.footballersOnField, numberOfPassRating);
-                PassPoint[] bestPasses = getNBestPoints(evaluatingFunction, cuttedPointsByPotentialInterceptors, numberOfPassRating);
+                List<PassPoint> pointsWithInterceptors = getPotentialInterceptorsToPoints(allPassPoints, ballOwner.team.enemyTeam.footballersOnField, numberOfPassRating);
+                PassPoint[] bestPasses = getNBestPoints(evaluatingFunction, pointsWithInterceptors, numberOfPassRating);
                 if (_generator.CurrentFrame.IsDebug)
                 {
                     Pair<float, float> impossibleInterceptionSection = _generator.Config.getImpossibleInterceptionSection(bestPasses[numberOfPassRating - 1].distance);
-                    var d = Geometry.calcDistance(bestPasses[numberOfPassRating - 1].coords, _generator.CurrentState.ball.coords.Coords2d);
-                    float c = (float)Math.Asin(0.35);
+                    var bestPassDistance = Geometry.calcDistance(bestPasses[numberOfPassRating - 1].coords, _generator.CurrentState.ball.coords.Coords2d);
+                    float coneHalfAngle = (float)Math.Asin(0.35);
                     float angle = (float)Math.Atan2(bestPasses[numberOfPassRating - 1].coords.Y - _generator.CurrentState.ball.coords.Y,
                         bestPasses[numberOfPassRating - 1].coords.X - _generator.CurrentState.ball.coords.X);
-                    float angleMax = angle - c;
-                    float angleMin = angle + c;
+                    float angleMax = angle - coneHalfAngle;
+                    float angleMin = angle + coneHalfAngle;
                 }
 
                 // If ratings turn negative before the requested rank, the last positive pass is
@@ -744,15 +744,15 @@ namespace Library11x11
             /// with fewer points than N the remaining slots repeat the first point. A strict
             /// greater-than keeps the earlier point on equal ratings.
             /// </summary>
-            private static PassPoint[] getNBestPoints(EvaluatingFunction evaluatingFunction, List<PassPoint> sortedCuttedPassPoints, int numberOfPassRating)
+            private static PassPoint[] getNBestPoints(EvaluatingFunction evaluatingFunction, List<PassPoint> sortedPassPoints, int numberOfPassRating)
             {
-                if (sortedCuttedPassPoints.Count == 0)
+                if (sortedPassPoints.Count == 0)
                 {
                     return null;
                 }
 
                 PassPoint[] bestPasses = new PassPoint[numberOfPassRating];
-                foreach (PassPoint point in sortedCuttedPassPoints)
+                foreach (PassPoint point in sortedPassPoints)
                 {
                     // The rating is written back into the PassPoint, and that value is what
                     // PassDecision.Rating later reports.
@@ -773,7 +773,7 @@ namespace Library11x11
                 for (int n = 0; n < numberOfPassRating; n++)
                 {
                     if (bestPasses[n] == null)
-                        bestPasses[n] = sortedCuttedPassPoints[0];
+                        bestPasses[n] = sortedPassPoints[0];
                 }
 
                 return bestPasses;
