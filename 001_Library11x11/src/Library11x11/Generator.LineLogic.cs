@@ -294,8 +294,8 @@ namespace Library11x11
             /// </summary>
             internal void updateRequiredLineInAttacking(float attackLine, float frontLine)
             {
-                var distY = frontLine - attackLine;
-                requiredX = attackLine + Configuration.AttackingLineRatio * distY * (int)_line;
+                var distX = frontLine - attackLine;
+                requiredX = attackLine + Configuration.AttackingLineRatio * distX * (int)_line;
 
                 foreach (var footballer in _footballers)
                 {
@@ -308,8 +308,8 @@ namespace Library11x11
             /// </summary>
             internal void updateRequiredLineInDefence(float backline, float frontLine)
             {
-                var distY = frontLine - backline;
-                requiredX = backline + distY * (int)_line / 5f;
+                var distX = frontLine - backline;
+                requiredX = backline + distX * (int)_line / 5f;
 
                 foreach (var footballer in _footballers)
                 {
@@ -357,22 +357,22 @@ namespace Library11x11
                 var minY = -Configuration.FIELD_HEIGHT;
                 var maxY = Configuration.FIELD_HEIGHT;
 
-                var notScriptedfootballersInBounds = new List<FootballerOnField>();
+                var notScriptedFootballersInBounds = new List<FootballerOnField>();
                 foreach (var footballer in _footballers)
                 {
                     if (footballer.isScripted || footballer.opponent != null)
                         continue;
 
                     if (((footballer.coords.X < endX) == (footballer.coords.X > beginX)))
-                        notScriptedfootballersInBounds.Add(footballer);
+                        notScriptedFootballersInBounds.Add(footballer);
                 }
 
-                if(notScriptedfootballersInBounds.Count > 1)
+                if(notScriptedFootballersInBounds.Count > 1)
                 {
-                    for (var i = 0; i < notScriptedfootballersInBounds.Count - 1; i++)
+                    for (var i = 0; i < notScriptedFootballersInBounds.Count - 1; i++)
                     {
-                        var y1 = _generator.Config.getPositionsCoordsByPosition(notScriptedfootballersInBounds[i].position).Defend.Y;
-                        var y2 = _generator.Config.getPositionsCoordsByPosition(notScriptedfootballersInBounds[i + 1].position).Defend.Y;
+                        var y1 = _generator.Config.getPositionsCoordsByPosition(notScriptedFootballersInBounds[i].position).Defend.Y;
+                        var y2 = _generator.Config.getPositionsCoordsByPosition(notScriptedFootballersInBounds[i + 1].position).Defend.Y;
 
                         if(_team != _generator.CurrentState.TeamLeft)
                         {
@@ -383,23 +383,23 @@ namespace Library11x11
                         // boundary is -10. The first footballer gets [-34, -10], and the next zone
                         // starts at -10.
                         float y = (y1 + y2) / 2f;
-                        notScriptedfootballersInBounds[i].activeZone.y1 = minY;
-                        notScriptedfootballersInBounds[i].activeZone.y2 = y;
+                        notScriptedFootballersInBounds[i].activeZone.y1 = minY;
+                        notScriptedFootballersInBounds[i].activeZone.y2 = y;
                         minY = y;
                     }
                 }
 
                 // The last footballer's zone always extends to the far touchline at 34; a single
                 // footballer gets the whole width.
-                if(notScriptedfootballersInBounds.Count != 0)
+                if(notScriptedFootballersInBounds.Count != 0)
                 {
-                    notScriptedfootballersInBounds[notScriptedfootballersInBounds.Count - 1].activeZone.y1 = minY;
-                    notScriptedfootballersInBounds[notScriptedfootballersInBounds.Count - 1].activeZone.y2 = maxY;
+                    notScriptedFootballersInBounds[notScriptedFootballersInBounds.Count - 1].activeZone.y1 = minY;
+                    notScriptedFootballersInBounds[notScriptedFootballersInBounds.Count - 1].activeZone.y2 = maxY;
                 }
 
                 // The defending spot is centred in the footballer's zone, for example (-34 + -10)
                 // / 2 = -22.
-                foreach (var footballer in notScriptedfootballersInBounds)
+                foreach (var footballer in notScriptedFootballersInBounds)
                 {
                     footballer.tacticPositions.defendCoords.Y = (footballer.activeZone.y1 + footballer.activeZone.y2) / 2f;
                 }
@@ -644,21 +644,21 @@ namespace Library11x11
                 var minY = -Configuration.FIELD_HEIGHT;
                 var maxY = Configuration.FIELD_HEIGHT;
 
-                var notScriptedfootballersInBounds = new List<FootballerOnField>();
+                var passiveFootballers = new List<FootballerOnField>();
                 foreach (var footballer in _footballers)
                 {
                     if (!(footballer.State is PassiveOpeningState))
                         continue;
 
-                    notScriptedfootballersInBounds.Add(footballer);
+                    passiveFootballers.Add(footballer);
                 }
 
-                if (notScriptedfootballersInBounds.Count > 1)
+                if (passiveFootballers.Count > 1)
                 {
-                    for (var i = 0; i < notScriptedfootballersInBounds.Count - 1; i++)
+                    for (var i = 0; i < passiveFootballers.Count - 1; i++)
                     {
-                        var y1 = _generator.Config.getPositionsCoordsByPosition(notScriptedfootballersInBounds[i].position).Attack.Y;
-                        var y2 = _generator.Config.getPositionsCoordsByPosition(notScriptedfootballersInBounds[i + 1].position).Attack.Y;
+                        var y1 = _generator.Config.getPositionsCoordsByPosition(passiveFootballers[i].position).Attack.Y;
+                        var y2 = _generator.Config.getPositionsCoordsByPosition(passiveFootballers[i + 1].position).Attack.Y;
 
                         if (_team != _generator.CurrentState.TeamLeft)
                         {
@@ -666,19 +666,19 @@ namespace Library11x11
                             y2 = -y2;
                         }
                         float y = (y1 + y2) / 2f;
-                        notScriptedfootballersInBounds[i].activeZone.y1 = minY;
-                        notScriptedfootballersInBounds[i].activeZone.y2 = y;
+                        passiveFootballers[i].activeZone.y1 = minY;
+                        passiveFootballers[i].activeZone.y2 = y;
                         minY = y;
                     }
                 }
 
-                if (notScriptedfootballersInBounds.Count != 0)
+                if (passiveFootballers.Count != 0)
                 {
-                    notScriptedfootballersInBounds[notScriptedfootballersInBounds.Count - 1].activeZone.y1 = minY;
-                    notScriptedfootballersInBounds[notScriptedfootballersInBounds.Count - 1].activeZone.y2 = maxY;
+                    passiveFootballers[passiveFootballers.Count - 1].activeZone.y1 = minY;
+                    passiveFootballers[passiveFootballers.Count - 1].activeZone.y2 = maxY;
                 }
 
-                foreach (var footballer in notScriptedfootballersInBounds)
+                foreach (var footballer in passiveFootballers)
                 {
                     footballer.tacticPositions.attackCoords.Y = (footballer.activeZone.y1 + footballer.activeZone.y2) / 2f;
                 }
@@ -821,8 +821,8 @@ namespace Library11x11
                 // The random choice decides who kicks first. teamAttack is set to the other team,
                 // so that side is seen as the attacker before the first kick.
                 bool isHomeFirstAttack = _random.Next(2) != 0;
-                TeamOnField homeAttack = isHomeFirstAttack ? _currentState.teamHome : _currentState.teamGuest;
-                _currentState.teamAttack = homeAttack.enemyTeam;
+                TeamOnField firstKickingTeam = isHomeFirstAttack ? _currentState.teamHome : _currentState.teamGuest;
+                _currentState.teamAttack = firstKickingTeam.enemyTeam;
 
                 bool isHomeLeft = _random.Next(2) != 0;
                 if (isHomeLeft)
@@ -836,8 +836,8 @@ namespace Library11x11
                     _currentState.ball.storedCoords = new Coords3d(52f, -5f, 0f);
                 }
 
-                var penaltistsHome = homeAttack.getPenaltyShootoutPlayers();
-                var penaltistsGuest = homeAttack.enemyTeam.getPenaltyShootoutPlayers();
+                var firstTeamPenaltists = firstKickingTeam.getPenaltyShootoutPlayers();
+                var secondTeamPenaltists = firstKickingTeam.enemyTeam.getPenaltyShootoutPlayers();
 
                 _scriptManager.startTrigger(Configuration.CommonTriggers.penaltyShootoutStartTrigger);
                 generatePenaltyFrames(timeRecord, debug);
@@ -846,7 +846,7 @@ namespace Library11x11
                 // the loop ends.
                 for (int totalIters = 1; totalIters < 50; totalIters++)
                 {
-                    _currentState.setCurrentPenaltist(penaltistsHome, homeAttack, isHomeLeft);
+                    _currentState.setCurrentPenaltist(firstTeamPenaltists, firstKickingTeam, isHomeLeft);
                     _scriptManager.startTrigger(Configuration.CommonTriggers.penaltyShootoutTrigger);
 
                     //generate penalty shootout event
@@ -871,7 +871,7 @@ namespace Library11x11
                         generatePenaltyFrames(timeRecord, debug);
                     }
 
-                    _currentState.setCurrentPenaltist(penaltistsGuest, homeAttack.enemyTeam, isHomeLeft);
+                    _currentState.setCurrentPenaltist(secondTeamPenaltists, firstKickingTeam.enemyTeam, isHomeLeft);
                     _scriptManager.startTrigger(Configuration.CommonTriggers.penaltyShootoutTrigger);
 
                     //generate penalty shootout event
