@@ -342,8 +342,8 @@ namespace Library11x11 {
                 // Same geometric-sum rule as the air ball, using friction. The rolling steps
                 // shrink each frame but add up to the distance to the target.
                 var asb = (float)(Math.Pow(friction, iterations) - 1) / (friction - 1);
-                var xOffset = (float)((target.X - coords.X) / asb);
-                var yOffset = (float)((target.Y - coords.Y) / asb);
+                var xOffset = (target.X - coords.X) / asb;
+                var yOffset = (target.Y - coords.Y) / asb;
                 var zOffset = 0f;
                 var currentX = coords.X;
                 var currentY = coords.Y;
@@ -507,8 +507,8 @@ namespace Library11x11 {
                         var newYOffset = savedYOffset * friction;
                         xOffset = newXOffset;
                         yOffset = newYOffset;
-                        currentX += (float)(savedXOffset * deltaBouncePoint);
-                        currentY += (float)(savedYOffset * deltaBouncePoint);
+                        currentX += savedXOffset * deltaBouncePoint;
+                        currentY += savedYOffset * deltaBouncePoint;
                         // If the bounce lies early in the frame, the preceding frame point is
                         // dropped in favour of the bounce point. Otherwise the next regular frame
                         // is skipped, because the bounce already covers it.
@@ -518,8 +518,8 @@ namespace Library11x11 {
                             skipFirstIteration = true;
                         }
                         _trajectory.Add(new BallWaypoint(currentX, currentY, 0, CollisionType.GROUND));
-                        currentX += (float)(newXOffset * (1 - deltaBouncePoint));
-                        currentY += (float)(newYOffset * (1 - deltaBouncePoint));
+                        currentX += newXOffset * (1 - deltaBouncePoint);
+                        currentY += newYOffset * (1 - deltaBouncePoint);
                         currentZ = (float)heights[a + 1] * (1 - deltaBouncePoint) + gravity * (1 - deltaBouncePoint) * (1 - deltaBouncePoint) / 2;
                     }
                 }
@@ -569,7 +569,7 @@ namespace Library11x11 {
             public void changeDirection(float beta, float gamma, float damping) {
                 // After the redirect, the ball is free again. Both teams pick new interceptors
                 // because the old intercept plans no longer apply.
-                setNewSpeedByAnglesAndDamping(beta, gamma, (float)damping);
+                setNewSpeedByAnglesAndDamping(beta, gamma, damping);
                 unscript();
                 _generator.CurrentState.teamAttack.setParallelInterceptorFootballer();
                 _generator.CurrentState.teamAttack.enemyTeam.setParallelInterceptorFootballer();

@@ -660,7 +660,7 @@ namespace Library11x11
 
                 foreach (var multLine in multLinesArray)
                 {
-                    string trimmedLineWithComments = (string)multLine.Trim();
+                    string trimmedLineWithComments = multLine.Trim();
                     string trimmedClearLine = trimmedLineWithComments;
 
                     // A "//" comment is cut only after the line has been trimmed; whatever is left
@@ -740,7 +740,7 @@ namespace Library11x11
 
             internal static float getFieldHalfWidth()
             {
-                return (float)Generator.Configuration.FIELD_WIDTH;
+                return Generator.Configuration.FIELD_WIDTH;
             }
 
             internal static float getFootballerWidth()
@@ -771,7 +771,7 @@ namespace Library11x11
                 // every row of the table is a default Pair.
                 for (int i = 0; i < _impossibleInterceptionSectionsTable.Length; ++i)
                 {
-                    int passDistance = (int)(i + 5);
+                    int passDistance = i + 5;
                     float passSpeed = getPassSpeedByDistance(passDistance);
                     // The flight time is truncated to whole steps and then one is added, so a pass
                     // always gets at least one full step. Example: a 20 m pass has speed 20/15+2 ≈
@@ -797,7 +797,7 @@ namespace Library11x11
                     // the pass distance by it gives the starting speed V1 that covers exactly
                     // passDistance in totalTime steps. If windage equals 1 the divisor is zero.
                     float geomArv = (float)((Math.Pow(Ball.windage, totalTime) - 1) / (Ball.windage - 1));
-                    float V1 = (float)(passDistance / geomArv);
+                    float V1 = passDistance / geomArv;
 
                     // The fractional part of the first crossing time is applied to both edge
                     // points, so the second edge uses the first crossing's fraction and not its
@@ -962,7 +962,7 @@ namespace Library11x11
                 float df1 = (beginCoords.X - endCoords.X) * (beginCoords.X - endCoords.X);
                 float df2 = (beginCoords.Y - endCoords.Y) * (beginCoords.Y - endCoords.Y);
 
-                return (float)(df1 + df2);
+                return df1 + df2;
             }
 
             internal static float calcDistanceToCompare(Coords3d beginCoords, Coords3d endCoords)
@@ -971,7 +971,7 @@ namespace Library11x11
                 float df2 = (beginCoords.Y - endCoords.Y) * (beginCoords.Y - endCoords.Y);
                 float df3 = (beginCoords.Z - endCoords.Z) * (beginCoords.Z - endCoords.Z);
 
-                return (float)(df1 + df2 + df3);
+                return df1 + df2 + df3;
             }
 
             /// <summary>

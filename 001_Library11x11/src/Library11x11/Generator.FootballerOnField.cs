@@ -496,14 +496,14 @@ namespace Library11x11
 
                 float passSuccessProbability = getSuccessPassProbability(target2d, passDistance);
 
-                float rand = (float)_generator.Random.NextFloat();
+                float rand = _generator.Random.NextFloat();
                 bool passCorrectly = rand < passSuccessProbability;
 
                 if (!passCorrectly)
                 {
                     // A failed pass is pushed 2.4 to 3.4 units further from the receiver, along
                     // the line from the receiver through the target.
-                    float dr = 2.4f + (float)_generator.Random.NextFloat();
+                    float dr = 2.4f + _generator.Random.NextFloat();
                     float r = Geometry.calcDistance(comradeCoords, target2d);
                                            
                     target2d = Geometry.getCircleAndLineFromCenterIntersection(comradeCoords, target2d, r + dr);
