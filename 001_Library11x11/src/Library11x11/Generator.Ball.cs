@@ -24,7 +24,7 @@ namespace Library11x11 {
                     storedCoords = coordsOfIntercept;
                     // A crossing counts as a goal only inside the mouth: |Y| under 3.66 and Z
                     // under 2.44. Any other crossing of an end line is a restart.
-                    if (-3.66f < storedCoords.Y && storedCoords.Y < 3.66f && storedCoords.Z < 2.44f) {
+                    if (-Configuration.POST_Y < storedCoords.Y && storedCoords.Y < Configuration.POST_Y && storedCoords.Z < Configuration.BAR_Z) {
                         startGoal();
                     } else {
                         var isDefenderMadeCollision = _generator.CurrentState.TeamLeft == _generator.CurrentState.teamLastTouch;
@@ -64,8 +64,8 @@ namespace Library11x11 {
                     bool isBallMoveOutsideField = Geometry.isCoordsOutOfField(coords);
                     //проверяем что мяч только что пересек линию поля
                     if (isBallWasOnTheField && isBallMoveOutsideField) {
-                        var bottomLeftCorner = new Coords(-52.5f, 34f);
-                        var topRightCorner = new Coords(52.5f, 34f);
+                        var bottomLeftCorner = new Coords(-Configuration.FIELD_WIDTH, Configuration.FIELD_HEIGHT);
+                        var topRightCorner = new Coords(Configuration.FIELD_WIDTH, Configuration.FIELD_HEIGHT);
 
                         // Touch lines (Y = ±34) are tested before end lines (X = ±52.5). The first
                         // plane the segment crosses decides, so a diagonal exit near a corner flag
@@ -73,18 +73,18 @@ namespace Library11x11 {
                         if (checkOut(bottomLeftCorner, topRightCorner)) {
                             return;
                         }
-                        bottomLeftCorner = new Coords(-52.5f, -34f);
-                        topRightCorner = new Coords(52.5f, -34f);
+                        bottomLeftCorner = new Coords(-Configuration.FIELD_WIDTH, -Configuration.FIELD_HEIGHT);
+                        topRightCorner = new Coords(Configuration.FIELD_WIDTH, -Configuration.FIELD_HEIGHT);
                         if (checkOut(bottomLeftCorner, topRightCorner)) {
                             return;
                         }
-                        bottomLeftCorner = new Coords(-52.5f, 34f);
-                        topRightCorner = new Coords(-52.5f, -34f);
+                        bottomLeftCorner = new Coords(-Configuration.FIELD_WIDTH, Configuration.FIELD_HEIGHT);
+                        topRightCorner = new Coords(-Configuration.FIELD_WIDTH, -Configuration.FIELD_HEIGHT);
                         if (checkFrontLineCrossing(bottomLeftCorner, topRightCorner)) {
                             return;
                         }
-                        bottomLeftCorner = new Coords(52.5f, 34f);
-                        topRightCorner = new Coords(52.5f, -34f);
+                        bottomLeftCorner = new Coords(Configuration.FIELD_WIDTH, Configuration.FIELD_HEIGHT);
+                        topRightCorner = new Coords(Configuration.FIELD_WIDTH, -Configuration.FIELD_HEIGHT);
                         if (checkFrontLineCrossing(bottomLeftCorner, topRightCorner)) {
                             return;
                         }
@@ -99,13 +99,13 @@ namespace Library11x11 {
             /// the ground instead.
             /// </summary>
             private void checkCollisionsWithStadiumGeometry(Coords3d newCoords, Coords3d newSpeed) {
-                if (newCoords.X < -52.5f) {
+                if (newCoords.X < -Configuration.FIELD_WIDTH) {
                     calcCollisionWithStadiumPart(Configuration.StadiumGeometry.leftPart, newCoords, newSpeed);
-                } else if (newCoords.X > 52.5f) {
+                } else if (newCoords.X > Configuration.FIELD_WIDTH) {
                     calcCollisionWithStadiumPart(Configuration.StadiumGeometry.rightPart, newCoords, newSpeed);
-                } else if (newCoords.Y > 34f) {
+                } else if (newCoords.Y > Configuration.FIELD_HEIGHT) {
                     calcCollisionWithStadiumPart(Configuration.StadiumGeometry.upperPart, newCoords, newSpeed);
-                } else if (newCoords.Y < -34f) {
+                } else if (newCoords.Y < -Configuration.FIELD_HEIGHT) {
                     checkCollisionWithLowerPart(newCoords, newSpeed);
                 }
 
@@ -213,10 +213,10 @@ namespace Library11x11 {
             private void checkCollisionWithLowerPart(Coords3d newCoords, Coords3d newSpeed) {
                 // Beyond Y = -39 the ball is held on that line at ground level with zero speed,
                 // instead of bouncing.
-                if (newCoords.Y < -39f) {
+                if (newCoords.Y < Configuration.LOWER_STADIUM_BORDER) {
                     setZeroSpeed();
                     _physicCoords = newCoords;
-                    _physicCoords.Y = -39f;
+                    _physicCoords.Y = Configuration.LOWER_STADIUM_BORDER;
                     setZeroZ();
                 } else {
                     checkCollisionWithGround(newCoords, newSpeed);
@@ -734,7 +734,7 @@ namespace Library11x11 {
                 for (int i = 0; i < _trajectory.Count; i++) {
                     // Only points below 1.8 high can be intercepted. The index returned is the
                     // frame offset along the trajectory.
-                    if (_trajectory[i].point.Z < 1.8f) {
+                    if (_trajectory[i].point.Z < Configuration.FOOTBALLER_HEIGHT) {
                         result.Add(new Pair<int, Coords3d>(i, _trajectory[i].point));
                     }
                 }

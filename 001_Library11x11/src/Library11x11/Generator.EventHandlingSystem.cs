@@ -405,8 +405,8 @@ namespace Library11x11
         {
             #region Logic constants
 
-            internal static Coords TOP_POST_COORDS = new Coords(52.5f, 3.66f);
-            internal static Coords BOTTOM_POST_COORDS = new Coords(52.5f, -3.66f);
+            internal static Coords TOP_POST_COORDS = new Coords(FIELD_WIDTH, POST_Y);
+            internal static Coords BOTTOM_POST_COORDS = new Coords(FIELD_WIDTH, -POST_Y);
             
             private static Dictionary<RunningType, float> _runningTypeSpeeds = new Dictionary<RunningType, float>();
             private static Dictionary<Positions, PositionsCoords> _tacticPositions = new Dictionary<Positions, PositionsCoords>();
@@ -745,12 +745,12 @@ namespace Library11x11
 
             internal static float getFootballerWidth()
             {
-                return 0.5f;
+                return FOOTBALLER_WIDTH;
             }
 
             internal static int getMaxFootballersInWall()
             {
-                return 6;
+                return MAX_FOOTBALLERS_IN_WALL;
             }
 
             internal Pair<float, float> getImpossibleInterceptionSection(float passDistance)

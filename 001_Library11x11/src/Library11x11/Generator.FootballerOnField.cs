@@ -304,7 +304,7 @@ namespace Library11x11
             {
                 // The integer division happens before Truncate, so the result is whole minutes on
                 // the field plus one. For example, 1250 deciseconds gives 2 + 1 = 3.
-                return (int) (Math.Truncate((double)(this.decisecondsOnField / 600)) + 1);
+                return (int) (Math.Truncate((double)(this.decisecondsOnField / Configuration.DECISECONDS_IN_VIRTUAL_MINUTE)) + 1);
             }
             #endregion
 

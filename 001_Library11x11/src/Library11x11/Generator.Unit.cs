@@ -55,7 +55,7 @@ namespace Library11x11 {
                 speed = getNewSpeed(waypoint, _runningSpeed);
                 // A step under 0.0001 on both axes means the unit has arrived, so it stops
                 // running.
-                if (Geometry.abs(speed.X) < 0.0001f && Geometry.abs(speed.Y) < 0.0001f) {
+                if (Geometry.abs(speed.X) < Configuration.EPS && Geometry.abs(speed.Y) < Configuration.EPS) {
                     setRunningTypeStanding();
                     speed.X = 0; speed.Y = 0;
                 }
@@ -75,7 +75,7 @@ namespace Library11x11 {
                 // physics, in that order.
                 if (_state is InterceptBallState) {
                     if (!(_state as InterceptBallState).isReceiving()) {
-                        var height = 1.8f;
+                        var height = Configuration.FOOTBALLER_HEIGHT;
                         var radius = 0.36f;
                         Coords3d iterator;
                         if (_generator.CurrentState.ball.IsScripted) {
@@ -87,7 +87,7 @@ namespace Library11x11 {
                             iterator = _generator.CurrentState.ball.getNextPhysCoords(newSpeed);
                         }
                         var distance = Geometry.calcDistanceToCompare(coords, iterator.Coords2d);
-                        if (!(distance - radius < 0.0001f) || height < iterator.Z) {
+                        if (!(distance - radius < Configuration.EPS) || height < iterator.Z) {
                             return;
                         }
                     }
