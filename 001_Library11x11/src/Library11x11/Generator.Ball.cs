@@ -554,8 +554,7 @@ namespace Library11x11 {
                     var iterationOutTime = (int)Math.Truncate(bounceTimes[bounce + 1]);
                     var range = iterationOutTime - iterationInTime;
                     for (int i = 1; i <= range; i++) {
-                        var mb = Math.Pow(windage, Math.Truncate(bounceTimes[bounce]) + i);
-                        sigmaBounce += mb;
+                        sigmaBounce += Math.Pow(windage, Math.Truncate(bounceTimes[bounce]) + i);
                     }
                     lastBounce = bounceTimes[bounce + 1] % 1;
                     sigmaBounce += Math.Pow(windage, Math.Truncate(bounceTimes[bounce + 1]) + 1) * lastBounce;

@@ -150,8 +150,7 @@ namespace Library11x11
                 switch (eventType)
                 {
                     case GameEventType.PASS:
-                        int num = _generator.Random.Next(2);
-                        if (num == 0)
+                        if (_generator.Random.Next(2) == 0)
                         {
                             gameEvent = new PlaySound("ball_pass_1", 0.5f);
                         }

@@ -794,8 +794,7 @@ namespace Library11x11
 
             internal bool canShoot()
             {
-                var figure  = _generator.CurrentState.isCoordsInFigure(Configuration.PenaltyArea, coords);
-                if (figure)
+                if (_generator.CurrentState.isCoordsInFigure(Configuration.PenaltyArea, coords))
                 {
                     return true;
                 }
@@ -806,9 +805,7 @@ namespace Library11x11
             {
                 float alpha1 = Geometry.getAngleToDefendingGate(coords, _generator.CurrentState);
                 float alpha2 = (float)Math.Atan2(speed.Y, speed.X);
-                bool isCossDirected = Math.Cos(alpha1 - alpha2) > 0;
-
-                return isCossDirected;
+                return Math.Cos(alpha1 - alpha2) > 0;
             }
             #endregion
 
