@@ -27,13 +27,13 @@ namespace Library11x11 {
                     if (-Configuration.POST_Y < storedCoords.Y && storedCoords.Y < Configuration.POST_Y && storedCoords.Z < Configuration.BAR_Z) {
                         startGoal();
                     } else {
-                        var isDefenderMadeCollision = _generator.CurrentState.TeamLeft == _generator.CurrentState.teamLastTouch;
-                        var isLeftSideCollation = storedCoords.X < 0;
+                        var isLeftTeamLastTouch = _generator.CurrentState.TeamLeft == _generator.CurrentState.teamLastTouch;
+                        var isLeftSideCrossing = storedCoords.X < 0;
                         _generator.CurrentState.cornerSideUp = storedCoords.Y > 0;
                         // Which restart applies depends on two facts: whether the left team
                         // touched last, and whether the line crossed is X < 0. If they agree, it
                         // is a corner. If they differ, it is a goal kick.
-                        if (isDefenderMadeCollision == isLeftSideCollation) {
+                        if (isLeftTeamLastTouch == isLeftSideCrossing) {
                             startOutTrigger(Configuration.CommonTriggers.cornerTrigger);
                             storedCoords = Configuration.TeleportCornerArea.getRandomCoords(_generator.Random);
                             // The restart areas come from configuration and are inverted through
@@ -361,8 +361,8 @@ namespace Library11x11 {
                 float distance = Geometry.calcDistance(_generator.CurrentState.ball.coords.Coords2d, target.Coords2d);
                 // Frames = distance / average speed, truncated, plus one, so the result is never
                 // zero. Example: 10 m at 3 per frame gives 4 frames.
-                float airTimeOfflight = distance / averageSpeed;
-                var time = (int)Math.Truncate(airTimeOfflight) + 1;
+                float airTimeOfFlight = distance / averageSpeed;
+                var time = (int)Math.Truncate(airTimeOfFlight) + 1;
                 sendBallByAirTo(target, time, curveType);
             }
 
@@ -408,8 +408,8 @@ namespace Library11x11 {
 
             public void sendBallByGroundTo(Coords target, float averageSpeed) {
                 float distance = Geometry.calcDistance(_generator.CurrentState.ball.coords.Coords2d, target);
-                float groundTimeOfflight = distance / averageSpeed;
-                var time = (int)Math.Truncate(groundTimeOfflight) + 1;
+                float groundTimeOfFlight = distance / averageSpeed;
+                var time = (int)Math.Truncate(groundTimeOfFlight) + 1;
                 sendBallByGroundTo(target, time);
             }
 
@@ -644,11 +644,11 @@ namespace Library11x11 {
                         if (result_dist > wp_dist) {
                             result = unit.waypoint;
                         } else {
-                            var newIterator = (int)Math.Truncate(interceptTime) + 1;
-                            result.X = (float)(currentUnitX + newIterator * unitSpeed * Math.Cos(angle));
-                            result.Y = (float)(currentUnitY + newIterator * unitSpeed * Math.Sin(angle));
-                            var if_dist = Geometry.calcDistanceToCompare(unit.coords, result);
-                            if (if_dist > wp_dist) {
+                            var roundedInterceptTime = (int)Math.Truncate(interceptTime) + 1;
+                            result.X = (float)(currentUnitX + roundedInterceptTime * unitSpeed * Math.Cos(angle));
+                            result.Y = (float)(currentUnitY + roundedInterceptTime * unitSpeed * Math.Sin(angle));
+                            var rounded_dist = Geometry.calcDistanceToCompare(unit.coords, result);
+                            if (rounded_dist > wp_dist) {
                                 result = unit.waypoint;
                             }
                         }
@@ -712,8 +712,8 @@ namespace Library11x11 {
 
             public void reflectTo(Coords3d targetCoords) {
                 var distance = Geometry.calcDistance(targetCoords, coords);
-                var mode_speed = (float)Math.Sqrt(speed.X * speed.X + speed.Y * speed.Y + speed.Z * speed.Z);
-                var meanSpeed = mode_speed * elasticity;
+                var speedLength = (float)Math.Sqrt(speed.X * speed.X + speed.Y * speed.Y + speed.Z * speed.Z);
+                var meanSpeed = speedLength * elasticity;
                 var time = (int)Math.Truncate(distance / meanSpeed) + 1;
                 _isScripted = true;
                 _trajectory.Clear();

@@ -131,40 +131,40 @@ namespace Library11x11
                 }
 
                 rootNodes = root.SelectNodes("Zones");
-                foreach (XmlNode position in rootNodes)
+                foreach (XmlNode zonesNode in rootNodes)
                 {
-                    foreach (XmlNode positionType in position.ChildNodes)
+                    foreach (XmlNode zoneNode in zonesNode.ChildNodes)
                     {
-                        string typeName = positionType.Attributes.GetNamedItem("Name").Value.ToString();
+                        string zoneName = zoneNode.Attributes.GetNamedItem("Name").Value.ToString();
                         // Unknown zone names are skipped without error, leaving that field unset.
-                        switch (typeName)
+                        switch (zoneName)
                         {
                             case "PenaltyArea":
                                 // The cast throws InvalidCastException if the zone's Type does not
                                 // match the field, and parseConfigZone returns null for an unknown
                                 // Type, which casts to a null field rather than failing.
-                                _penaltyArea = (Rectangle)parseConfigZone(positionType);
+                                _penaltyArea = (Rectangle)parseConfigZone(zoneNode);
                                 break;
                             case "EndField":
-                                _endField = (Rectangle)parseConfigZone(positionType);
+                                _endField = (Rectangle)parseConfigZone(zoneNode);
                                 break;
                             case "FreekickWithWallArea":
-                                _freekickWithWallArea = (Rectangle)parseConfigZone(positionType);
+                                _freekickWithWallArea = (Rectangle)parseConfigZone(zoneNode);
                                 break;
                             case "FreekickShotArea":
-                                _freekickShotArea = (Rectangle)parseConfigZone(positionType);
+                                _freekickShotArea = (Rectangle)parseConfigZone(zoneNode);
                                 break;
                             case "TeleportCornerArea":
-                                _teleportCornerArea = (Circle)parseConfigZone(positionType);
+                                _teleportCornerArea = (Circle)parseConfigZone(zoneNode);
                                 break;
                             case "TeleportGoalkickArea":
-                                _teleportGoalkickArea = (Circle)parseConfigZone(positionType);
+                                _teleportGoalkickArea = (Circle)parseConfigZone(zoneNode);
                                 break;
                             case "UnderTribune":
-                                _underTribune = (Circle)parseConfigZone(positionType);
+                                _underTribune = (Circle)parseConfigZone(zoneNode);
                                 break;
                             case "CrossZone":
-                                _crossZone = (Rectangle)parseConfigZone(positionType);
+                                _crossZone = (Rectangle)parseConfigZone(zoneNode);
                                 break;
                         }
                     }
@@ -197,8 +197,8 @@ namespace Library11x11
 				// Read as an integer, so a fractional value in the config fails to parse.
 				MaxDifferenceInFirstTime = Int32.Parse(differenceInFirstTime.Attributes.GetNamedItem("Value").Value, CultureInfo.InvariantCulture);
 
-				XmlNode minorRMinorInjuryFallStatsRatio = root.SelectSingleNode("MinorInjuryFallStatsRatio");
-				MinorInjuryFallStatsRatio = float.Parse(minorRMinorInjuryFallStatsRatio.Attributes.GetNamedItem("Value").Value, CultureInfo.InvariantCulture);
+				XmlNode minorInjuryFallStatsRatio = root.SelectSingleNode("MinorInjuryFallStatsRatio");
+				MinorInjuryFallStatsRatio = float.Parse(minorInjuryFallStatsRatio.Attributes.GetNamedItem("Value").Value, CultureInfo.InvariantCulture);
 
 				XmlNode runningSpeed = root.SelectSingleNode("RunningSpeed");
 				float onFoot = float.Parse(runningSpeed.Attributes.GetNamedItem("OnFoot").Value, CultureInfo.InvariantCulture);

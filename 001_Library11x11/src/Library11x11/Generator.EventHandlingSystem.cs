@@ -457,7 +457,7 @@ namespace Library11x11
 
                 // Mults must be parsed before triggers, because a Mult attribute that names a mult
                 // not yet loaded throws.
-                Mult Mult = null;
+                Mult mult = null;
                 string name = node.Value.ToString();
                 Trigger trigger = new Trigger(name, null);
 
@@ -467,8 +467,8 @@ namespace Library11x11
                     string multName = node.Value.ToString();
                     if (_mults.ContainsKey(multName))
                     {
-                        Mult = _mults[multName];
-                        trigger.Mult = Mult;
+                        mult = _mults[multName];
+                        trigger.Mult = mult;
                     }
                     else
                     {
@@ -619,11 +619,11 @@ namespace Library11x11
                         continue;
                     }
 
-                    string m = entry.Value.ToString();
+                    string multText = entry.Value.ToString();
 
                     try
                     {
-                        Mult mult = parseMult(m);
+                        Mult mult = parseMult(multText);
                         _mults.Add(resName, mult);
                     }
                     catch (Exception ex)
@@ -776,27 +776,27 @@ namespace Library11x11
                     // always gets at least one full step. Example: a 20 m pass has speed 20/15+2 ≈
                     // 3.33, 20/3.33 = 6.0, which truncates to 6, so totalTime is 7.
                     float totalTime = (int)Math.Truncate(passDistance / passSpeed) + 1;
-                    float discriminant = (-Ball.gravity * totalTime / 2);
+                    float startSpeedZ = (-Ball.gravity * totalTime / 2);
                     // When this value is negative the ball never comes down to footballer height
                     // within the flight, and the row is filled with the marker pair (1, 1) instead
                     // of two crossing points.
-                    float determ = discriminant * discriminant + 2 * Ball.gravity * FOOTBALLER_HEIGHT;
+                    float discriminant = startSpeedZ * startSpeedZ + 2 * Ball.gravity * FOOTBALLER_HEIGHT;
                
-                    if (determ < 0)
+                    if (discriminant < 0)
                     {
                         _impossibleInterceptionSectionsTable[i] = new Pair<float, float>(1, 1);
                         continue;
                     }
 
-                    float firstCrossing = (float)((-discriminant + Math.Sqrt(determ)) / Ball.gravity);
-                    float secondCrossing = (float)((-discriminant - Math.Sqrt(determ)) / Ball.gravity);
+                    float firstCrossing = (float)((-startSpeedZ + Math.Sqrt(discriminant)) / Ball.gravity);
+                    float secondCrossing = (float)((-startSpeedZ - Math.Sqrt(discriminant)) / Ball.gravity);
 
                     // This is the sum of the geometric series 1 + w + ... + w^(t-1), where w is
                     // Ball.windage, the factor the speed is multiplied by on each step. Dividing
                     // the pass distance by it gives the starting speed V1 that covers exactly
                     // passDistance in totalTime steps. If windage equals 1 the divisor is zero.
-                    float geomArv = (float)((Math.Pow(Ball.windage, totalTime) - 1) / (Ball.windage - 1));
-                    float V1 = passDistance / geomArv;
+                    float geometricSum = (float)((Math.Pow(Ball.windage, totalTime) - 1) / (Ball.windage - 1));
+                    float V1 = passDistance / geometricSum;
 
                     // The fractional part of the first crossing time is applied to both edge
                     // points, so the second edge uses the first crossing's fraction and not its

@@ -270,10 +270,10 @@ namespace Library11x11
 
                 int timeOnField = getTimeOnField();
 
-                float staminaMode = SkillMods.getSpeedModByCurrentStamina(stamina, timeOnField);
-                float physicalMode = SkillMods.getSpeedModByCurrentPhysicalSkill(getCurrentSkill(Skill.ATHLETICISM));
+                float staminaMod = SkillMods.getSpeedModByCurrentStamina(stamina, timeOnField);
+                float physicalMod = SkillMods.getSpeedModByCurrentPhysicalSkill(getCurrentSkill(Skill.ATHLETICISM));
 
-                _runningSpeed = speed * staminaMode * physicalMode;
+                _runningSpeed = speed * staminaMod * physicalMod;
             }
 
             internal override void setRunningSpeed(float percentage)
@@ -282,10 +282,10 @@ namespace Library11x11
 
                 int timeOnField = getTimeOnField();
 
-                float staminaMode = SkillMods.getSpeedModByCurrentStamina(stamina, timeOnField);
-                float physicalMode = SkillMods.getSpeedModByCurrentPhysicalSkill(getCurrentSkill(Skill.ATHLETICISM));
+                float staminaMod = SkillMods.getSpeedModByCurrentStamina(stamina, timeOnField);
+                float physicalMod = SkillMods.getSpeedModByCurrentPhysicalSkill(getCurrentSkill(Skill.ATHLETICISM));
 
-                _runningSpeed = speed * staminaMode * physicalMode;
+                _runningSpeed = speed * staminaMod * physicalMod;
             }
 
             internal override float getSpeedByRunningType(RunningType runningType)
@@ -294,10 +294,10 @@ namespace Library11x11
 
                 int timeOnField = getTimeOnField();
 
-                float staminaMode = SkillMods.getSpeedModByCurrentStamina(stamina, timeOnField);
-                float physicalMode = SkillMods.getSpeedModByCurrentPhysicalSkill(getCurrentSkill(Skill.ATHLETICISM));
+                float staminaMod = SkillMods.getSpeedModByCurrentStamina(stamina, timeOnField);
+                float physicalMod = SkillMods.getSpeedModByCurrentPhysicalSkill(getCurrentSkill(Skill.ATHLETICISM));
 
-                return speed * staminaMode * physicalMode;
+                return speed * staminaMod * physicalMod;
             }
 
             private int getTimeOnField()
@@ -717,12 +717,12 @@ namespace Library11x11
                         float distanceToGate = Geometry.calcDistanceToCompare(this.coords, nearestPoint);
 
                         float minCompareDistance = float.MaxValue;
-                        foreach (FootballerOnField komradeOnField in this.team.enemyTeam.footballersOnField)
+                        foreach (FootballerOnField defenderOnField in this.team.enemyTeam.footballersOnField)
                         {
-                            if (komradeOnField.position == Positions.GK)
+                            if (defenderOnField.position == Positions.GK)
                                 continue;
 
-                            float curDistancetoCompare = Geometry.calcDistanceToCompare(komradeOnField.coords, nearestPoint);
+                            float curDistancetoCompare = Geometry.calcDistanceToCompare(defenderOnField.coords, nearestPoint);
                             if (curDistancetoCompare < minCompareDistance)
                             {
                                 minCompareDistance = curDistancetoCompare;
@@ -781,15 +781,15 @@ namespace Library11x11
                 // across, and between 5 and 31 along the field.
                 bool sameSides = (this.coords.Y < this._generator.CurrentState.ball.coords.Y) == (0 < this._generator.CurrentState.ball.coords.Y);
                 bool onDistanceY = Math.Abs(this.coords.Y - this._generator.CurrentState.ball.coords.Y) < 6.0f;
-                float num = Math.Abs(this.coords.X - this._generator.CurrentState.ball.coords.X);
-                bool onDistanceX = num > 5.0f && num < 31.0f;
+                float distanceX = Math.Abs(this.coords.X - this._generator.CurrentState.ball.coords.X);
+                bool onDistanceX = distanceX > 5.0f && distanceX < 31.0f;
                 bool inBunch = this.team.isPotentialInterceptor(this, 2f);
                 return sameSides & inBunch & onDistanceY & onDistanceX;
             }
 
             internal bool canCross()
             {
-                return this.isRunningToDefengingGates();
+                return this.isRunningToDefendingGates();
             }
 
             internal bool canShoot()
@@ -798,10 +798,10 @@ namespace Library11x11
                 {
                     return true;
                 }
-                return isRunningToDefengingGates();
+                return isRunningToDefendingGates();
             }
 
-            internal bool isRunningToDefengingGates()
+            internal bool isRunningToDefendingGates()
             {
                 float alpha1 = Geometry.getAngleToDefendingGate(coords, _generator.CurrentState);
                 float alpha2 = (float)Math.Atan2(speed.Y, speed.X);
@@ -842,10 +842,10 @@ namespace Library11x11
 
             internal bool canIntercept(Coords interceptCoords)
             {
-                bool releadZone = activeZone.isCoordsIn(interceptCoords);
-                bool releadHeight = _generator.CurrentState.ball.PhysicCoords.Z < 3f;
+                bool isInActiveZone = activeZone.isCoordsIn(interceptCoords);
+                bool isBallLowEnough = _generator.CurrentState.ball.PhysicCoords.Z < 3f;
 
-                return releadZone && releadHeight;
+                return isInActiveZone && isBallLowEnough;
             }
 
             protected override void handlingBall()

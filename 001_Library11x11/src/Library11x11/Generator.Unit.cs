@@ -77,17 +77,17 @@ namespace Library11x11 {
                     if (!(_state as InterceptBallState).isReceiving()) {
                         var height = Configuration.FOOTBALLER_HEIGHT;
                         var radius = 0.36f;
-                        Coords3d iterator;
+                        Coords3d nextBallCoords;
                         if (_generator.CurrentState.ball.IsScripted) {
-                            iterator = _generator.CurrentState.ball.getNextPhysCoords();
+                            nextBallCoords = _generator.CurrentState.ball.getNextPhysCoords();
                         } else if (_generator.CurrentState.ball.IsTeleportOnNextFrame) {
-                            iterator = _generator.CurrentState.ball.storedCoords;
+                            nextBallCoords = _generator.CurrentState.ball.storedCoords;
                         } else {
                             var newSpeed = _generator.CurrentState.ball.getNextSpeed();
-                            iterator = _generator.CurrentState.ball.getNextPhysCoords(newSpeed);
+                            nextBallCoords = _generator.CurrentState.ball.getNextPhysCoords(newSpeed);
                         }
-                        var distance = Geometry.calcDistanceToCompare(coords, iterator.Coords2d);
-                        if (!(distance - radius < Configuration.EPS) || height < iterator.Z) {
+                        var distance = Geometry.calcDistanceToCompare(coords, nextBallCoords.Coords2d);
+                        if (!(distance - radius < Configuration.EPS) || height < nextBallCoords.Z) {
                             return;
                         }
                     }
