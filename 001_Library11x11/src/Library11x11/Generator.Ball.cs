@@ -445,7 +445,7 @@ namespace Library11x11 {
             public void sendBallWithBouncesTo(Coords3d target, int iterations, int bounces) {
                 _trajectory.Clear();
                 var bounceTimes = new List<double>(bounces + 1);
-                var heights = new List<double>(bounces + 1);
+                var startZSpeeds = new List<double>(bounces + 1);
 
                 // Flight times of the arcs form a geometric series with ratio elasticity. fullTime
                 // is the first arc, chosen so the whole series adds up to the given iterations.
@@ -456,11 +456,11 @@ namespace Library11x11 {
                 // A rise time of T/2 under gravity g (negative) gives a launch vertical speed of
                 // -gT/2. Each later arc scales that speed by e^i.
                 var maxZSpeed = -gravity * fullTime / 2;
-                heights.Add(maxZSpeed);
+                startZSpeeds.Add(maxZSpeed);
                 for (int i = 1; i <= bounces; i++) {
                     var coef = (float)Math.Pow(elasticity, i);
                     bounceTimes.Add(bounceTimes[i] + fullTime * coef);
-                    heights.Add(maxZSpeed * coef);
+                    startZSpeeds.Add(maxZSpeed * coef);
                 }
                 // sigma is the sum of horizontal step factors over all arcs, including windage per
                 // frame, friction per bounce, and fractional frames at the bounce moments.
@@ -485,7 +485,7 @@ namespace Library11x11 {
                             yOffset *= windage;
                         } else {
                             var delta = (float)(i - bounceTimes[a]);
-                            currentZ = (float)heights[a] * delta + gravity * delta * delta / 2;
+                            currentZ = (float)startZSpeeds[a] * delta + gravity * delta * delta / 2;
                             currentX += (float)xOffset;
                             currentY += (float)yOffset;
                             xOffset *= windage;
@@ -520,7 +520,7 @@ namespace Library11x11 {
                         _trajectory.Add(new BallWaypoint(currentX, currentY, 0, CollisionType.GROUND));
                         currentX += newXOffset * (1 - deltaBouncePoint);
                         currentY += newYOffset * (1 - deltaBouncePoint);
-                        currentZ = (float)heights[a + 1] * (1 - deltaBouncePoint) + gravity * (1 - deltaBouncePoint) * (1 - deltaBouncePoint) / 2;
+                        currentZ = (float)startZSpeeds[a + 1] * (1 - deltaBouncePoint) + gravity * (1 - deltaBouncePoint) * (1 - deltaBouncePoint) / 2;
                     }
                 }
                 controlType = BallControlType.NONE;

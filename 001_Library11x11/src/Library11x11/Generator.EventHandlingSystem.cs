@@ -776,11 +776,11 @@ namespace Library11x11
                     // always gets at least one full step. Example: a 20 m pass has speed 20/15+2 ≈
                     // 3.33, 20/3.33 = 6.0, which truncates to 6, so totalTime is 7.
                     float totalTime = (int)Math.Truncate(passDistance / passSpeed) + 1;
-                    float startSpeedZ = (-Ball.gravity * totalTime / 2);
+                    float startZSpeed = (-Ball.gravity * totalTime / 2);
                     // When this value is negative the ball never comes down to footballer height
                     // within the flight, and the row is filled with the marker pair (1, 1) instead
                     // of two crossing points.
-                    float discriminant = startSpeedZ * startSpeedZ + 2 * Ball.gravity * FOOTBALLER_HEIGHT;
+                    float discriminant = startZSpeed * startZSpeed + 2 * Ball.gravity * FOOTBALLER_HEIGHT;
                
                     if (discriminant < 0)
                     {
@@ -788,8 +788,8 @@ namespace Library11x11
                         continue;
                     }
 
-                    float firstCrossing = (float)((-startSpeedZ + Math.Sqrt(discriminant)) / Ball.gravity);
-                    float secondCrossing = (float)((-startSpeedZ - Math.Sqrt(discriminant)) / Ball.gravity);
+                    float firstCrossing = (float)((-startZSpeed + Math.Sqrt(discriminant)) / Ball.gravity);
+                    float secondCrossing = (float)((-startZSpeed - Math.Sqrt(discriminant)) / Ball.gravity);
 
                     // This is the sum of the geometric series 1 + w + ... + w^(t-1), where w is
                     // Ball.windage, the factor the speed is multiplied by on each step. Dividing
