@@ -202,7 +202,7 @@ namespace Library11x11 {
             /// Jumps the ball to storedCoords and stops it dead. The one waypoint left makes that
             /// spot the next position. lastCoords is not read.
             /// </summary>
-            private void teleportateToOut(Coords3d lastCoords) {
+            private void teleportToOut(Coords3d lastCoords) {
                 _teleportOnNextFrame = false;
                 unscript();
                 _trajectory.Add(new BallWaypoint(storedCoords, CollisionType.NONE));

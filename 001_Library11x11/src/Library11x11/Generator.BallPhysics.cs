@@ -151,7 +151,7 @@ namespace Library11x11
                 foreach (Generator.FootballerOnField f in interceptors)
                 {
                     if (this == _generator.CurrentState.teamAttack)
-                        f.setAttaсkingState();
+                        f.setAttackingState();
 
                     else
                         f.setDefendingState();
@@ -694,7 +694,7 @@ namespace Library11x11
                     moveByScriptedPath();
 
                 else if (_teleportOnNextFrame && ownerUnit == null) {
-                    teleportateToOut(coords);
+                    teleportToOut(coords);
 
                 } else if (ownerUnit != null)
                 {

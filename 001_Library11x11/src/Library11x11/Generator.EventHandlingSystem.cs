@@ -358,10 +358,10 @@ namespace Library11x11
 
                 foreach (FootballerOnField f in lostTeam.footballersOnField)
                 {
-                    // Players on the team that lost the ball get setAttaсkingState, and those
+                    // Players on the team that lost the ball get setAttackingState, and those
                     // without the ball also get a slowpoke count. The other team gets
                     // setDefendingState and a slowpoke count for every player.
-                    f.setAttaсkingState();
+                    f.setAttackingState();
                     if (!(f.State is WithBallState))
                     {
                         f.setSlowpokeCount();

@@ -997,7 +997,7 @@ namespace Library11x11
                     }
                 }
 
-                return Geometry.getClosestPairToThis(collisions, startCoords);
+                return Geometry.getClosestWaypointToThis(collisions, startCoords);
             }
 
             /// <summary>

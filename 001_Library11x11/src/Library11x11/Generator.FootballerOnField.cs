@@ -13,7 +13,7 @@ namespace Library11x11
             /// Returns one or two waypoints, both at the current running speed: an optional detour
             /// corner first, then the original target.
             /// </summary>
-            internal List<Pair<float, Coords>> makeRouteArounMesh(Coords waypoint)
+            internal List<Pair<float, Coords>> makeRouteAroundMesh(Coords waypoint)
             {
                 var waypoints = new List<Pair<float, Coords>>();
 
@@ -245,7 +245,7 @@ namespace Library11x11
                 }
             }
 
-            internal void setAttaсkingState()
+            internal void setAttackingState()
             {
                 if (this == _generator.CurrentState.ball.ownerUnit)
                 {
@@ -660,7 +660,7 @@ namespace Library11x11
                 }
             }
 
-            internal bool isAvalableOpeningType(OpeningType openingType)
+            internal bool isAvailableOpeningType(OpeningType openingType)
             {
                 switch (openingType)
                 {

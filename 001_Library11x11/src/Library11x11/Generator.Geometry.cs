@@ -264,7 +264,7 @@ namespace Library11x11
             /// The waypoint whose point is nearest to the given coordinates; null for an empty
             /// list.
             /// </summary>
-            internal static BallWaypoint getClosestPairToThis(List<BallWaypoint> waypoints, Coords3d coords)
+            internal static BallWaypoint getClosestWaypointToThis(List<BallWaypoint> waypoints, Coords3d coords)
             {
                 BallWaypoint result = null;
                 float minDistance = float.MaxValue;

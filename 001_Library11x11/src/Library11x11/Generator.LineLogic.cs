@@ -143,7 +143,7 @@ namespace Library11x11
                         || footballerOnField == _generator.CurrentState.ball.ownerUnit)
                         continue;
 
-                    if (footballerOnField.isAvalableOpeningType(OpeningType.ACTIVE) &&
+                    if (footballerOnField.isAvailableOpeningType(OpeningType.ACTIVE) &&
                         !(footballerOnField.State is NormalOpeningState))
                     {
                         footballerOnField.setState(new NormalOpeningState(_generator, footballerOnField));
@@ -163,7 +163,7 @@ namespace Library11x11
 
                     // Footballers whose opening type forbids NORMAL always go passive, whatever
                     // their distance to the ball.
-                    if (!footballerOnField.isAvalableOpeningType(OpeningType.NORMAL))
+                    if (!footballerOnField.isAvailableOpeningType(OpeningType.NORMAL))
                     {
                         // The state is only set when it changes, so an existing passive state is
                         // not restarted every frame.

@@ -263,7 +263,7 @@ namespace Library11x11
                     {
                         if (footballer.team == state.teamAttack)
                         {
-                            footballer.setAttaсkingState();
+                            footballer.setAttackingState();
                         }
                         else
                         {
@@ -954,7 +954,7 @@ namespace Library11x11
                     if (!_generator.CurrentState.matchIsRunning && (
                         Geometry.isCoordsOutOfField(_unit.coords) || Geometry.isCoordsOutOfField(_unit.waypoint)))
                     {
-                        List<Pair<float, Coords>> route = _unit.makeRouteArounMesh(_generator.CurrentState.ball.coords.Coords2d);
+                        List<Pair<float, Coords>> route = _unit.makeRouteAroundMesh(_generator.CurrentState.ball.coords.Coords2d);
                         // With a single point or none there is no detour to follow, so the current
                         // waypoint is kept.
                         if (route.Count > 1)

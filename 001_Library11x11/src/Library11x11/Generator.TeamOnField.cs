@@ -136,7 +136,7 @@ namespace Library11x11
                     ball.releaseOwner();
                     foreach(var unit in teamAttack.footballersOnField)
                     {
-                        unit.setAttaсkingState();
+                        unit.setAttackingState();
                     }
                     foreach (var unit in teamAttack.enemyTeam.footballersOnField)
                     {
@@ -404,7 +404,7 @@ namespace Library11x11
                 TeamOnField gainingTeam = gainingTeamType == TeamType.HOME ? _generator.CurrentState.teamHome : _generator.CurrentState.teamGuest;
                 foreach (FootballerOnField footballer in gainingTeam.footballersOnField)
                 {
-                    footballer.setAttaсkingState();
+                    footballer.setAttackingState();
                     if (!(footballer.State is WithBallState))
                     {
                         footballer.setSlowpokeCount();

@@ -122,7 +122,7 @@ namespace Library11x11 {
                 // route around the goal net when the route has more than one point. Otherwise it
                 // moves scripted in a straight line.
                 if (!_generator.CurrentState.matchIsRunning && (Geometry.isCoordsOutOfField(coords) || Geometry.isCoordsOutOfField(waypoint))) {
-                    var pointsList = makeRouteArounMesh(waypoint);
+                    var pointsList = makeRouteAroundMesh(waypoint);
                     if (pointsList.Count > 1) {
                         _state = new RoutedState(_generator, this, pointsList, false);
                     } else {
