@@ -434,9 +434,9 @@ namespace Library11x11
             // Может ли вратарь перехватить мяч
             internal bool isGoalkeeperCanSave()
             {
-                // The goal mouth is narrowed by 0.6 at each post and then mirrored to this team's
+                // The goal mouth is widened by 0.6 at each post and then mirrored to this team's
                 // side by inverseX. The keeper can save when standing inside the triangle formed
-                // by the ball and the two narrowed posts.
+                // by the ball and the two widened posts.
                 Coords widenedTopPostCoords = Configuration.TOP_POST_COORDS;
                 widenedTopPostCoords.Y += 0.6f;
                 Coords widenedBottomPostCoords = Configuration.BOTTOM_POST_COORDS;
@@ -456,7 +456,7 @@ namespace Library11x11
             // Может ли хоть кто-то из защитников перехватить мяч
             internal List<FootballerOnField> getDefendersCanSave()
             {
-                // Same narrowed posts as isGoalkeeperCanSave. Here the ball's apex is pushed 7.5
+                // Same widened posts as isGoalkeeperCanSave. Here the ball's apex is pushed 7.5
                 // further along the line from the goal-line point at Y=0, which widens the danger
                 // triangle.
                 Coords widenedTopPostCoords = Configuration.TOP_POST_COORDS;

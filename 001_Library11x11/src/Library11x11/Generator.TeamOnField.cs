@@ -396,7 +396,7 @@ namespace Library11x11
                 }
             }
             /// <summary>
-            /// The side that lost the ball attacks and the other side defends. Everyone except the
+            /// The side that gained the ball attacks and the other side defends. Everyone except the
             /// ball holder gets a slowpoke count.
             /// </summary>
             internal void ballLoss(TeamType gainingTeamType)
